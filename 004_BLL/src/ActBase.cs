@@ -111,7 +111,7 @@ namespace BLL
             allList.AddRange(rslt.entity.data);
             // The server's lastId is read back through its string form, so any type the server
             // uses works here. If parsing fails, lastId keeps its previous value.
-            ConvertHelper.TryParseInt(rslt.entity.lastId.ToString(), ref lastId);
+            ConvertHelper.TryParseInt(rslt.entity.lastId.ToString(), out lastId);
 
             recordCount = rslt.entity.count;
             // Paging goes on while the accumulated list is shorter than the server's total count.

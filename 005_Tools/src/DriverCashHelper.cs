@@ -75,6 +75,8 @@ namespace Tools
             //0x1b,0x70,0,128,128
             //27,112,0,128,128
              bool ret =Tools.DriverCashHelper.OpenDriverCash2(code1, code2, code3, code4, code5, TDConfig.PrinterName);
+            if (ret)
+                return new Rslt<bool>().BizSuccessRslt(null, true);
             return new Rslt<bool>().BizErrorRslt("打开钱箱失败", false);
         }
     }

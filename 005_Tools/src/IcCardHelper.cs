@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Models.QianTai;
 using Models.HuiYuan;
-using Common;
 using Models.AIPrint;
-using BLL;
 using JalriTia.Extension;
 
 namespace Tools
@@ -583,7 +581,7 @@ namespace Tools
                 printLine = new PrintLine() ;
                 lstPrintLine.Add(printLine);
 
-                printLine = new PrintLine() { Label = "收银:" + operName, Value = "机号:" + posNo, AlignType = PrintLine.StringAlign.左右分离 };
+                printLine = new PrintLine() { Label = "收银:" + operName, Value = "机号:" + posNo, AlignType = PrintLine.StringAlign.LeftAndRight };
                 lstPrintLine.Add(printLine);
 
                 printLine = new PrintLine() { Value = "时间:" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), FenGeXian = true };

@@ -1,6 +1,5 @@
 using System;
 using System.Web.Script.Serialization;
-using Common;
 
 namespace Tools
 {

@@ -82,7 +82,7 @@ namespace Tools
             {
                 Font font = new Font("黑体", 9);
                 StringFormat strFormat = new StringFormat();
-                strFormat.Alignment = (pl.AlignType == PrintLine.StringAlign.centerAlign) ? StringAlignment.Center : (pl.AlignType == PrintLine.StringAlign.rightAlign ? StringAlignment.Far : StringAlignment.Near);
+                strFormat.Alignment = (pl.AlignType == PrintLine.StringAlign.Center) ? StringAlignment.Center : (pl.AlignType == PrintLine.StringAlign.Right ? StringAlignment.Far : StringAlignment.Near);
                 string strLalbel = string.IsNullOrEmpty(pl.Label) ? "" : pl.Label;
                 string strValueSub = string.IsNullOrEmpty(pl.Value) ? "" : pl.Value;
                 if (!string.IsNullOrEmpty(pl.Label) && !string.IsNullOrEmpty(pl.Value))
@@ -115,7 +115,7 @@ namespace Tools
                     SizeF valueSizeF = e.Graphics.MeasureString(strValueSub, font, PointF.Empty, stringFormat);
                     // Justified values are pushed to the right of the 3/5 column by left-padding
                     // them with spaces.
-                    if (pl.AlignType == PrintLine.StringAlign.justifyAlign)
+                    if (pl.AlignType == PrintLine.StringAlign.LeftAndRight)
                     {
                         xblank = (int)Math.Floor((w * 3 / 5 - valueSizeF.Width) / spaceSizeF.Width) - 1;
                         if (xblank < 0)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CL.BaseModel;
-using JalriTia.Attribute;
 using JalriTia.Extension;
 using JalriTia.Http;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Models.Param;
 using CL.BaseModel;
 using System.IO;
 using JalriTia.Extension;

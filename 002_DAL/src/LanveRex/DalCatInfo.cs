@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Web;
-using DataBaseConnection;
 using System.Data.SQLite;
 using CL.BaseModel;
-using Models.System;
-using Tools.Log;
 using Models.LanveRex;
 
 namespace DAL.LanveRex

@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using DataBaseConnection;
 using System.Data.SQLite;
 using CL.BaseModel;
-using Models.System;
-using Tools.Log;
 using Models.LanveRex;
-using CL.BaseModel.Extensions;
 using JalriTia.Extension;
-using DAL.CheDian;
 
 namespace DAL.LanveRex
 {

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using DataBaseConnection;
 using System.Data.SQLite;
 using CL.BaseModel;
-using Models.System;
-using Tools.Log;
 using Models.LanveRex;
 using Models.QianTai;
 

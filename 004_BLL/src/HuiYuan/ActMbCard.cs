@@ -1,7 +1,6 @@
 using CL.BaseModel;
 using JalriTia.Extension;
 using Models;
-using Models.DownloadModel;
 using Models.HuiYuan;
 using Models.LanveRex;
 using Tools;
@@ -102,7 +101,7 @@ namespace BLL.HuiYuan
                         // Rate is a percentage and falls back to 100 (no discount) when Discount
                         // does not parse.
                         decimal discRate = 100.00m;
-                        ConvertHelper.TryParseDecimal(mbType.Discount.ToString(), ref discRate, 100.00m);
+                        ConvertHelper.TryParseDecimal(mbType.Discount.ToString(), out discRate, 100.00m);
                         foreach (TDFoodInfo item in orderFoodList)
                         {
                             // Only lines flagged "Y" and still at their list price (SalePrice

@@ -1,7 +1,6 @@
 using CL.BaseModel;
 using JalriTia.Extension;
 using Models;
-using Models.DownloadModel;
 using Models.HuiYuan;
 using System;
 using System.Collections.Generic;

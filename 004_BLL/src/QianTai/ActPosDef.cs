@@ -77,12 +77,21 @@ namespace BLL.QianTai
             actBase.UpdateOne("TAccount", tAccount);
             actBase.UpdateOne("WarehouseId", warehouseId);
             actBase.UpdateOne("PosNo", posNo);
-            actBase.UpdateOne("DalleVanShiftNo", apt.entity.shiftFlowNo);
-            actBase.UpdateOne("DalleVanFlowNo", apt.entity.flowNo);
+            actBase.UpdateOne("YunMaxShiftNo", apt.entity.shiftFlowNo);
+            actBase.UpdateOne("YunMaxFlowNo", apt.entity.flowNo);
             actBase.UpdateOne("SecurityId", apt.entity.SecurityId);
+            actBase.UpdateOne("AppName", apt.entity.ProductName);
 
             TDConfig.LoginToken = apt.entity.token;
             TDConfig.LoginUserID = userID;
+
+            var warehouse = GetWarehouseInfo();
+            if (warehouse.isSucceed && warehouse.entity != null)
+            {
+                actBase.UpdateOne("WarehouseName", warehouse.entity.WareHouseName);
+                actBase.UpdateOne("WareHouseTel", warehouse.entity.WareHouseTel);
+                actBase.UpdateOne("WareHouseAddr", warehouse.entity.WareHouseAddr);
+            }
 
             return new Rslt<string>().BizSuccessRslt();
         }

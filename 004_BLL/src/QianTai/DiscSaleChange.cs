@@ -1,6 +1,5 @@
 using CL.BaseModel;
 using JalriTia.Extension;
-using JalriTia.Json;
 using Models.QianTai;
 using Models.SaaSSystem;
 using Newtonsoft.Json;
@@ -295,7 +294,7 @@ namespace BLL.QianTai
                                     // recalculated.
                                     if (orderFoodList[i].UnitPrice > detail.spPrice)
                                     {
-                                        Tools.ConvertHelper.TryParseDecimal(detail.spPrice.ToString(), ref saleprice, orderFoodList[i].UnitPrice);
+                                        Tools.ConvertHelper.TryParseDecimal(detail.spPrice.ToString(), out saleprice, orderFoodList[i].UnitPrice);
                                         orderFoodList[i].UnitPrice = saleprice;
                                         orderFoodList[i].SalePrice = saleprice;
                                         orderFoodList[i].SpDiscType = detail.SpType;
@@ -315,7 +314,7 @@ namespace BLL.QianTai
                                 orderFoodList[i].IsPmChanged = true;
                                 if (orderFoodList[i].UnitPrice > detail.spPrice)
                                 {
-                                    Tools.ConvertHelper.TryParseDecimal(detail.spPrice.ToString(), ref saleprice, orderFoodList[i].UnitPrice);
+                                    Tools.ConvertHelper.TryParseDecimal(detail.spPrice.ToString(), out saleprice, orderFoodList[i].UnitPrice);
                                     orderFoodList[i].UnitPrice = saleprice;
                                     orderFoodList[i].SalePrice = saleprice;
                                     orderFoodList[i].SpDiscType = detail.SpType;
@@ -337,7 +336,7 @@ namespace BLL.QianTai
                                 orderFoodList[i].IsPmChanged = true;
                                 if (orderFoodList[i].UnitPrice > detail.spPrice)
                                 {
-                                    Tools.ConvertHelper.TryParseDecimal(detail.spPrice.ToString(), ref saleprice, orderFoodList[i].UnitPrice);
+                                    Tools.ConvertHelper.TryParseDecimal(detail.spPrice.ToString(), out saleprice, orderFoodList[i].UnitPrice);
                                     orderFoodList[i].UnitPrice = saleprice;
                                     orderFoodList[i].SalePrice = saleprice;
                                     orderFoodList[i].SpDiscType = detail.SpType;
@@ -358,7 +357,7 @@ namespace BLL.QianTai
                                 // falls under the limit.
                                 if (!(lcount > detail.saleQty))
                                 {
-                                    Tools.ConvertHelper.TryParseDecimal(detail.spPrice.ToString(), ref saleprice, orderFoodList[i].UnitPrice);//当次点菜数量的特价
+                                    Tools.ConvertHelper.TryParseDecimal(detail.spPrice.ToString(), out saleprice, orderFoodList[i].UnitPrice);//当次点菜数量的特价
                                     if (lcount + orderFoodList[i].SaleQty > detail.saleQty)
                                     {//点菜数量超过特价限量时，超出部分按实际价格计算
                                         if (orderFoodList[i].UnitPrice > saleprice)
@@ -511,7 +510,7 @@ namespace BLL.QianTai
                                             {
                                                 orderFoodList[i].SpDiscType = detail.SpType;
                                                 orderFoodList[i].IsPmChanged = true;
-                                                Tools.ConvertHelper.TryParseDecimal(grpDetail.spPrice.ToString(), ref saleprice, 0);
+                                                Tools.ConvertHelper.TryParseDecimal(grpDetail.spPrice.ToString(), out saleprice, 0);
                                                 switch (grpDetail.grpID.ToUpper())
                                                 {
                                                     case "P"://特价菜组合明细打折表grpID为P时
@@ -553,7 +552,7 @@ namespace BLL.QianTai
                                             {
                                                 orderFoodList[i].SpDiscType = detail.SpType;
                                                 orderFoodList[i].IsPmChanged = true;
-                                                Tools.ConvertHelper.TryParseDecimal(grpDetail.spPrice.ToString(), ref saleprice, 0);
+                                                Tools.ConvertHelper.TryParseDecimal(grpDetail.spPrice.ToString(), out saleprice, 0);
                                                 switch (grpDetail.grpID.ToUpper())
                                                 {
                                                     case "P":

@@ -1,6 +1,5 @@
 using CL.BaseModel;
 using JalriTia.Extension;
-using DebugLog;
 using Newtonsoft.Json;
 using System;
 using System.IO.Ports;

@@ -1,4 +1,3 @@
-using DebugLog;
 using System;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;

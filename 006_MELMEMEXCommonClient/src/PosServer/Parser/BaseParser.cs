@@ -1,5 +1,4 @@
 using System.Xml;
-using CL.BaseModel;
 using JalriTia.Extension;
 
 namespace MELMEMEX.Common.Client.PosServer.Parser

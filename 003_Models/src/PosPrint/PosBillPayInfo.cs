@@ -1,0 +1,44 @@
+using System;
+
+namespace PosPrint.model
+{
+    /// <summary>
+    /// One payment of the bill, read from the JSON of Models.AIPrint.MyPosBillPayInfo; only the
+    /// members the receipt prints.
+    /// </summary>
+    public class PosBillPayInfo
+    {
+        /// <summary>
+        /// 结算方式名称
+        /// </summary>
+        public string payName { get; set; }
+        /// <summary>
+        /// 缴纳金额
+        /// </summary>
+        public decimal? payAmt { get; set; }
+        /// <summary>
+        /// 找零金额
+        /// </summary>
+        public decimal? OverAmt { get; set; }
+        /// <summary>
+        /// 操作日期
+        /// </summary>
+        public DateTime? operDate { get; set; }
+        /// <summary>
+        /// 会员编号
+        /// </summary>
+        public string mbNo { get; set; }
+        /// <summary>
+        /// 会员姓名
+        /// </summary>
+        public string mbName { get; set; }
+        /// <summary>
+        /// 顾客手机号码
+        /// </summary>
+        public string mbMobile { get; set; }
+        /// <summary>
+        /// 会员剩余金额
+        /// </summary>
+        public decimal? cardCurrAmt { get; set; }
+    }
+}
