@@ -41,11 +41,11 @@ namespace CalriVo.Tests
         {
             new ActApp().InitDB();
             var info = new ActBaseInfo();
-            Assert.Equal(null, info.ReadOne("ShiftNo"));
+            Assert.Null(info.ReadOne("ShiftNo"));
             Assert.True(info.UpdateOne("ShiftNo", "S1").IsDefaultBizSuccess);
             Assert.True(info.UpdateOne("ShiftNo", "S2").IsDefaultBizSuccess);
             Assert.Equal("S2", info.ReadOne("ShiftNo"));
-            Assert.Single(info.ReadAll().Data.Where(b => b.PName == "ShiftNo"));
+            Assert.Single(info.ReadAll().Data, b => b.PName == "ShiftNo");
         }
 
         [Fact]
