@@ -203,11 +203,11 @@ namespace Tools
                 {
                     if (img.Width > img.Height)
                     {
-                        g.DrawImage(img, new Rectangle((img.Width - img.Height) / 2, 0, img.Height, img.Height), new Rectangle(0, 0, setEdge, setEdge), System.Drawing.GraphicsUnit.Pixel);
+                        g.DrawImage(img, new Rectangle(0, 0, setEdge, setEdge), new Rectangle((img.Width - img.Height) / 2, 0, img.Height, img.Height), System.Drawing.GraphicsUnit.Pixel);
                     }
                     else
                     {
-                        g.DrawImage(img, new Rectangle(0, (img.Height - img.Width) / 2, img.Width, img.Width), new Rectangle(0, 0, setEdge, setEdge), System.Drawing.GraphicsUnit.Pixel);
+                        g.DrawImage(img, new Rectangle(0, 0, setEdge, setEdge), new Rectangle(0, (img.Height - img.Width) / 2, img.Width, img.Width), System.Drawing.GraphicsUnit.Pixel);
                     }
                 }
                

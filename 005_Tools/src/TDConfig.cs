@@ -254,9 +254,74 @@ namespace Tools
             }
         }
 
+        /// <summary>
+        /// 后台服务地址
+        /// </summary>
         public static string SaaSUrl
         {
-            get { return "https://saas.vendor.example"; }
+            get
+            {
+                // Addresses are not written back, so the ini file only holds one that was set on
+                // purpose. Callers append "/api/...", so a trailing slash is dropped.
+                string saasUrl = iniFile.IniReadValue("BaseSet", "SaaSUrl");
+                if (saasUrl.IsNullOrTrimEmpty()) return "https://saas.vendor.example";
+                return saasUrl.Trim().TrimEnd('/');
+            }
+        }
+
+        /// <summary>
+        /// 主服务器地址(短信、支付域名)
+        /// </summary>
+        public static string MasterSvrUrl
+        {
+            get
+            {
+                string masterSvrUrl = iniFile.IniReadValue("BaseSet", "MasterSvrUrl");
+                if (masterSvrUrl.IsNullOrTrimEmpty()) return "http://master.sms-service.example/handler/SaasClientHandler.ashx";
+                return masterSvrUrl.Trim();
+            }
+        }
+
+        /// <summary>
+        /// 调试模式的主服务器地址
+        /// </summary>
+        public static string MasterSvrTestUrl
+        {
+            get
+            {
+                // Without its own key the test address follows MasterSvrUrl when that key is set,
+                // so one key is enough to point both at the same server.
+                string masterSvrTestUrl = iniFile.IniReadValue("BaseSet", "MasterSvrTestUrl");
+                if (!masterSvrTestUrl.IsNullOrTrimEmpty()) return masterSvrTestUrl.Trim();
+                if (!iniFile.IniReadValue("BaseSet", "MasterSvrUrl").IsNullOrTrimEmpty()) return MasterSvrUrl;
+                return "http://mastertest.sms-service.example/handler/SaasClientHandler.ashx";
+            }
+        }
+
+        /// <summary>
+        /// 吉信通短信网关地址格式:{0}用户 {1}密码 {2}手机号 {3}内容 {4}定时
+        /// </summary>
+        public static string SmsJiXinTongUrl
+        {
+            get
+            {
+                string smsUrl = iniFile.IniReadValue("BaseSet", "SmsJiXinTongUrl");
+                if (smsUrl.IsNullOrTrimEmpty()) return "http://service.winic.org:8009/sys_port/gateway?id={0}&pwd={1}&to={2}&content={3}&time={4}";
+                return smsUrl.Trim();
+            }
+        }
+
+        /// <summary>
+        /// 诚立业短信网关地址
+        /// </summary>
+        public static string SmsChengLiYeUrl
+        {
+            get
+            {
+                string smsUrl = iniFile.IniReadValue("BaseSet", "SmsChengLiYeUrl");
+                if (smsUrl.IsNullOrTrimEmpty()) return "http://sms-cly.cn/smsSend.do";
+                return smsUrl.Trim();
+            }
         }
         #region 基础配置
 

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
+using CalriVo.Stubs.Servers;
+using Tools;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,6 +15,10 @@ namespace CalriVo.Tests
     public abstract class TempDirTest : IDisposable
     {
         private readonly string oldDir = Environment.CurrentDirectory;
+        // TDConfig keeps the ini path of the directory it was first used in: point it at this test's one.
+        private readonly IniFile ini = (IniFile)typeof(TDConfig).GetField("iniFile", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        private readonly string oldIni;
+        private StubServer server;
         protected readonly string Dir;
 
         protected TempDirTest()
@@ -19,10 +26,29 @@ namespace CalriVo.Tests
             Dir = Path.Combine(Path.GetTempPath(), "calrivo-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
             Environment.CurrentDirectory = Dir;
+            oldIni = ini.ipath;
+            ini.ipath = Path.Combine(Dir, "CalriVo.ini");
+        }
+
+        /// <summary>
+        /// Hosts the outside servers' stand-in (seed data, state in memory) and points the
+        /// settings at it.
+        /// </summary>
+        protected StubServer StartServer()
+        {
+            server = new StubServer();
+            server.Start(0);
+            ini.IniWriteValue("BaseSet", "SaaSUrl", server.BaseUrl);
+            ini.IniWriteValue("BaseSet", "MasterSvrUrl", server.BaseUrl + "/handler/SaasClientHandler.ashx");
+            ini.IniWriteValue("BaseSet", "SmsChengLiYeUrl", server.BaseUrl + "/smsSend.do");
+            ini.IniWriteValue("BaseSet", "SmsJiXinTongUrl", server.BaseUrl + "/sys_port/gateway?id={0}&pwd={1}&to={2}&content={3}&time={4}");
+            return server;
         }
 
         public virtual void Dispose()
         {
+            if (server != null) server.Stop();
+            ini.ipath = oldIni;
             Environment.CurrentDirectory = oldDir;
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }

@@ -37,7 +37,7 @@ namespace BLL.QianTai
                     .AddData("bindPcName", bindPcName)
                     .AddData("userID", userID)
                     .AddData("userPass", userPwd),
-                    httpError: (httpErr) =>
+                    whenError: (httpErr) =>
                     {
                         httpError = httpErr.ErrorMessage;
                         _ErrorLog.Insert("error url:" + httpErr.Url);

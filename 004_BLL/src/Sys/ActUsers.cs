@@ -60,7 +60,7 @@ namespace BLL.Sys
                         .AddData("PosNo", posNo)
                         .AddData("UserID", userId)
                         .AddData("UserPass", userPwd),
-                        httpError: (httpErr) =>
+                        whenError: (httpErr) =>
                         {
                             httpError = httpErr.ErrorMessage;
                             _ErrorLog.Insert("error url:" + httpErr.Url);

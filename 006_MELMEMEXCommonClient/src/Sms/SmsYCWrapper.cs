@@ -25,9 +25,9 @@ namespace MELMEMEX.Common.Client.Sms
     /// </summary>
     public class YcSmsHelper
     {
-        private static string YcSmsUrl = "http://master.sms-service.example/handler/SaasClientHandler.ashx";
+        private static string YcSmsUrl { get { return Tools.TDConfig.MasterSvrUrl; } }
 
-        private static string YcSmsTestUrl = "http://mastertest.sms-service.example/handler/SaasClientHandler.ashx";
+        private static string YcSmsTestUrl { get { return Tools.TDConfig.MasterSvrTestUrl; } }
  
         public static Rslt<string> SendSmsByYC(string securityId, string smsWareId, string mobile, string Content, string orgJsdata)
         {

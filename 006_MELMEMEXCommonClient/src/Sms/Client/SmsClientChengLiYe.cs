@@ -19,7 +19,7 @@ namespace MELMEMEX.Common.Client.Sms.Client
             Channel = SmsChannel.ChengLiYe;
         }
 
-        private const string GATE_WAY_URL = "http://sms-cly.cn/smsSend.do"; 
+        private static string GATE_WAY_URL { get { return TDConfig.SmsChengLiYeUrl; } }
 
         public override string SendSmsMessage(SmsInfo sms)
         {

@@ -17,7 +17,7 @@ namespace MELMEMEX.Common.Client.Sms.Client
             Channel = SmsChannel.JiXinTong;
         }
 
-        private string GATE_WAY_URL = "http://service.winic.org:8009/sys_port/gateway?id={0}&pwd={1}&to={2}&content={3}&time={4}";
+        private string GATE_WAY_URL { get { return TDConfig.SmsJiXinTongUrl; } }
 
         public override string SendSmsMessage(SmsInfo sms)
         {
