@@ -23,7 +23,7 @@ namespace CL.BaseModel
 
         private static SQLiteConnection OpenConnection()
         {
-            SQLiteConnection conn = new SQLiteConnection("Data Source=" + DbPath + ";Version=3;BusyTimeout=10000;");
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + DbPath + ";Version=3;BusyTimeout=10000;FailIfMissing=True;");
             conn.Open();
             return conn;
         }

@@ -90,7 +90,7 @@ namespace CalriVo
             if (this.fThread != null)
             {
                 this.fThread.Abort();
-                while ((this.fThread.ThreadState != ThreadState.Aborted) && (this.fThread.ThreadState != ThreadState.Stopped))
+                while ((this.fThread.ThreadState & (ThreadState.Aborted | ThreadState.Stopped)) == 0)
                 {
                     Thread.Sleep(50);
                 }

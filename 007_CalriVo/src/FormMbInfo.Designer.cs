@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Tools;
-using Models.AiFood;
-using BLL.AiFood;
 using Models;
 using CL.BaseModel;
 using Models.HuiYuan;

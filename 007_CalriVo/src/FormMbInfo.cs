@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Tools;
-using Models.AiFood;
-using BLL.AiFood;
 using Models;
 using CL.BaseModel;
 using Models.HuiYuan;

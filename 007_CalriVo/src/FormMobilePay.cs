@@ -46,7 +46,7 @@ namespace CalriVo
         }
 
         /// <summary>
-        /// SingleMobilePay mode: on success, formAIFood.PayEnd finishes the order.
+        /// OrderPay mode: on success, formAIFood.PayEnd finishes the order.
         /// </summary>
         public FormMobilePay(FormWeight formAIFood, FormMobilePayType formMobilePayType, string payNo, string barcode, bool isWxPay, string payAmt)
         {
@@ -155,7 +155,7 @@ namespace CalriVo
                 {
                     formPayWayTogether.outTradeNo = checkRslt.Data.ResultVal.OutTradeNo;
                 }
-                else if (formType == FormMobilePayType.SingleMobilePay)
+                else if (formType == FormMobilePayType.OrderPay)
                 {
                     formAIFood.PayEnd(payMentNo, checkRslt.Data.ResultVal.OutTradeNo, "", "", "", 0, "", "", "");
                 }
@@ -214,7 +214,7 @@ namespace CalriVo
                     {
                         formPayWayTogether.outTradeNo = orderPayRslt.Data.ResultVal.OutTradeNo;
                     }
-                    else if (formType == FormMobilePayType.SingleMobilePay)
+                    else if (formType == FormMobilePayType.OrderPay)
                     {
                         formAIFood.PayEnd(payMentNo, orderPayRslt.Data.ResultVal.OutTradeNo, "", "", "", 0, "", "", "");
                     }
@@ -281,7 +281,7 @@ namespace CalriVo
                 }
             }
             // Puts a single-payment order back to WaitPay so it can be paid again.
-            if (formType == FormMobilePayType.SingleMobilePay)
+            if (formType == FormMobilePayType.OrderPay)
             {
                 formAIFood.orderPayType = FormWeight.OrderPayType.WaitPay;
             }

@@ -155,7 +155,7 @@ namespace CalriVo
 
             this.formAIFood = formPayWayTogether.formAIFood;
             this.formAIFood.SetAllBackColor(this);
-            // Only the ReadCardID and Scanner modes set a title here; any other mode keeps the
+            // Only the ReadCardID and GetMobilePayCode modes set a title here; any other mode keeps the
             // designer title.
             if (formType == FormOneTextType.ReadCardID) {
                 this.Text = "请输入卡号";
@@ -164,7 +164,7 @@ namespace CalriVo
                     this.tbText.UseSystemPasswordChar = false;
                 }
             }
-            else if (formType == FormOneTextType.Scanner) {
+            else if (formType == FormOneTextType.GetMobilePayCode) {
                 this.Text = "请扫描支付码";
             }
         }
@@ -234,7 +234,7 @@ namespace CalriVo
                     this.formMbInfo.readCardID = tempTxt;
                 }
             }
-            else if (this.formType == FormOneTextType.Scanner)
+            else if (this.formType == FormOneTextType.GetMobilePayCode)
             {
                 if (this.formPayWayTogether != null)
                 {

@@ -866,6 +866,11 @@ namespace CalriVo
         {
             KeysConverter Convert = new KeysConverter();
             var input = Convert.ConvertToString(keyData);
+            // Mono names the digit keys "D0".."D9" where .NET gives "0".."9".
+            if (keyData >= Keys.D0 && keyData <= Keys.D9)
+            {
+                input = ((char)keyData).ToString();
+            }
 
             #region 扫码枪
 

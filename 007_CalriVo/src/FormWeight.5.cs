@@ -2,21 +2,17 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Models;using Tool;
+using Models;
 using BLL; 
 using JalriTia.Extension;
-using CalriVo.DataHelper;
 using System.IO.Ports;
 using PosPrint;
 using Models.QianTai;
 using Models.LanveRex;
 using CL.BaseModel;
-using Models.YunChuan;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using BLL.LanveRex;
-using BLL.BangDing;
-using BLL.YunChuan;
 using BLL.QianTai;
 
 namespace CalriVo

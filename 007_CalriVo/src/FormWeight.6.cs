@@ -1,4 +1,3 @@
-using BarCodeHook;
 using System.Windows.Forms;
 namespace CalriVo
 {
@@ -61,6 +60,6 @@ namespace CalriVo
 			DiscPercent = 2
 		}
 
-		private delegate void ShowInfoDelegate(BarCodes barCode);
+		private delegate void ShowInfoDelegate(BarCodeHook.BarCodes barCode);
 	}
 }

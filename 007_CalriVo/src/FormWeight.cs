@@ -13,42 +13,20 @@ using System.IO.Ports;
 using Models.QianTai;
 using BLL.QianTai;
 using JalriTia;
-using JalriTia.WinformExt;
 using JalriTia.Extension;
 using Tools.http;
 using CL.BaseModel;
-using Tools.FormHelper;
-using Models.YC;
 using System.Reflection;
 using Newtonsoft.Json;
-using CalriVo.Printing;
-using JalriTia.PrintHelpers.B_PosPrinter.Model;
-using MELMEMEX.Common.Client.Invoice;
 using MELMEMEX.Common.Client.Sms.Client;
 using MELMEMEX.Common.Client.Sms;
-using CalriVo.Pages;
 using System.Text.RegularExpressions;
-using Tools.FormHelper.PrintHelper;
-using JalriTia.PrintHelpers;
-using JalriTia.PrintHelpers.B_PosPrinter.Oper;
-using MELMEMEX.Common.Client.Cloud;
 using MELMEMEX.Common.Client;
-using MELMEMEX.Common.Client.Discs;
-using MELMEMEX.Common.Client.Payments;
-using Models.QianTai.Client;
-using MELMEMEX.Common.Client.Printing;
-using MELMEMEX.Common.Client.Interface;
-using Tools.http.LanveRex;
-using Tools.http.QianTai;
-using Tools._Log;
-using Tools.Http.Models;
 
 namespace CalriVo
 {
     public partial class FormWeight : FormBase
     {
-        public MyBaseInfo myBaseInfo;
-
         public SgDiscType orderDiscType;
 
         public decimal orderDiscQty;
@@ -61,17 +39,9 @@ namespace CalriVo
 
         public decimal foodDiscAmt;
 
-        public OrderPayType orderPayType;
-
-        public SerialPort custDisplayerPort;
-
         public IniFile iniFile;
 
         public string clientTradeNo;
-
-        private double formInitWidth;
-
-        private double formInitHeight;
 
         public bool IsLocalMode;
 
@@ -89,8 +59,6 @@ namespace CalriVo
 
         public List<TDTcFood> allTcFoodList;
 
-        private TDFoodInfo WeightFoodInfo;
-
         private List<TDFoodInfo> AutoAddFoodInfoList;
 
         public List<TDDisc> discZkblList;
@@ -101,8 +69,6 @@ namespace CalriVo
 
         public decimal orderGiveAmt;
 
-        private decimal orderCnt;
-
         public decimal orderAmtWithNotDisc;
 
         public decimal GrosalAmt;
@@ -110,10 +76,6 @@ namespace CalriVo
         public decimal orderCanDiscAmt;
 
         public decimal orderUnDiscAmt;
-
-        public decimal orderAmt;
-
-        public decimal payAmt;
 
         public decimal sellDAmt;
 
@@ -125,7 +87,7 @@ namespace CalriVo
         public Rslt<string> SendMbSms(MbSmsType mbSmsType, string mbName, string mbPhone, decimal addAmt, decimal leftAmt, decimal leftScore)
         {
             string body = myBaseInfo.IcCardSmsTmpAddAmt;
-            if (mbSmsType == MbSmsType.Add)
+            if (mbSmsType == MbSmsType.MbAddAmtSms)
             {
                 leftAmt += addAmt;
             }
@@ -160,7 +122,7 @@ namespace CalriVo
                     smsInfo.Mobile = mbPhone;
                     smsInfo.Content = body;
                     smsClientJiXinTong.SendSmsMessage(smsInfo);
-                    if (smsClientJiXinTong.BizCode == SmsResp.BizError)
+                    if (smsClientJiXinTong.BizCode == SmsResp.Failed)
                     {
                         return new Rslt<string>().BizErrorRslt("发送短信失败(" + smsClientJiXinTong.ErrorMessage.NotNullOrEmpty(smsClientJiXinTong.BizMessage) + ")", null);
                     }
@@ -173,7 +135,7 @@ namespace CalriVo
                     string extraDataJson = JsonConvert.SerializeObject(new
                     {
                         tmpType =
-                    (mbSmsType == MbSmsType.Add) ? "MbAdd" : "MbSale",
+                    (mbSmsType == MbSmsType.MbAddAmtSms) ? "MbAdd" : "MbSale",
                         mbName = mbName,
                         addAmt = addAmt.ToString("0.00"),
                         leftAmt = leftAmt.ToString("0.00"),
@@ -367,10 +329,6 @@ namespace CalriVo
             }
             return BarcodeType.OtherBarcode;
         }
-
-        private long _barcodeSTime;
-
-        public string scanBarCode;
 
         private const string wxCodes = "10,11,12,13,14,15";
 
@@ -581,22 +539,6 @@ namespace CalriVo
         {
             HandleBarCode(barCode);
         }
-
-        private bool readICCard;
-
-        private string lastPayCardID;
-
-        private int WeightCnt = 1;
-
-        private bool WeightKeepWork = true;
-
-        public bool CanWeightWork = true;
-
-        public bool OrderEditing;
-
-        private decimal weightValueOne;
-
-        private decimal weightValue;
 
         private FormDownLoad formDownLoad;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using JalriTia.Extension;
 using Models.SaaSSystem;
-using Tools.Windows.Registry;
 using BLL;
 using BLL.Sys;
 
