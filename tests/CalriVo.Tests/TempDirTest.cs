@@ -30,6 +30,12 @@ namespace CalriVo.Tests
             ini.ipath = Path.Combine(Dir, "CalriVo.ini");
         }
 
+        /// <summary>Writes a setting to this test's CalriVo.ini.</summary>
+        protected void Setting(string section, string key, string value)
+        {
+            ini.IniWriteValue(section, key, value);
+        }
+
         /// <summary>
         /// Hosts the outside servers' stand-in (seed data, state in memory) and points the
         /// settings at it.

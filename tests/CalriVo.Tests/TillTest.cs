@@ -1,0 +1,78 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BLL.QianTai;
+using CalriVo.Stubs.Servers;
+using Xunit;
+
+namespace CalriVo.Tests
+{
+    /// <summary>
+    /// A till registered at the hosted stand-in and started the way Program starts it:
+    /// FormDownLoad(formWeight, 1) builds the database, downloads every table and shows FormWeight.
+    /// </summary>
+    public abstract class TillTest : TempDirTest
+    {
+        protected readonly StubServer Server;
+        protected readonly FormWeight Till;
+
+        protected TillTest()
+        {
+            Server = StartServer();
+            new BLL.App.ActApp().InitDB();
+            // What FormNewPos does with what the cashier types.
+            Assert.True(new ActPosDef().BindPosDef("1001", "01", "01", "PC", "001", "123456").IsDefaultBizSuccess);
+
+            Setting("WeightSet", "WeightFoodNo", "1001");
+            Till = new FormWeight();
+            Till.myBaseInfo = new MyBaseInfo();
+            var context = new ApplicationContext(new FormDownLoad(Till, 1));
+            Till.Shown += (s, e) => context.ExitThread();
+            Application.Run(context);
+        }
+
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>A field of the till, private ones too.</summary>
+        protected T Get<T>(string name)
+        {
+            return (T)typeof(FormWeight).GetField(name, Any).GetValue(Till);
+        }
+
+        protected void Set(string name, object value)
+        {
+            typeof(FormWeight).GetField(name, Any).SetValue(Till, value);
+        }
+
+        /// <summary>Calls a method of the till, private ones (handlers) too.</summary>
+        protected object Call(string name, params object[] args)
+        {
+            return typeof(FormWeight).GetMethods(Any).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(Till, args);
+        }
+
+        public override void Dispose()
+        {
+            Set("WeightKeepWork", false);
+            foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+            base.Dispose();
+        }
+    }
+
+    public class StartTests : TillTest
+    {
+        [Fact]
+        public void FirstStart_DownloadsEveryTable_AndOpensTheMainWindowWithItsLists()
+        {
+            Assert.True(Till.Visible);
+            Assert.Equal("机号(01)", Get<Label>("lbPosNo").Text);
+            Assert.Equal("CalriVo演示门店", Get<Label>("lbAppName").Text);
+            Assert.Equal(Server.State.Table("tbl_foodinfo").Count, Till.allFoodList.Count);
+            Assert.Equal("1001", Get<Models.LanveRex.TDFoodInfo>("WeightFoodInfo").FoodNo);
+            Assert.Equal("开班", Get<Button>("btnKaiBan").Text);
+            Assert.Equal(Server.State.Table("ts_sysinfo").Count, new CL.BaseModel.SQLiteDB().BaseInt("select count(1) from ts_sysinfo").Data);
+        }
+    }
+}
