@@ -172,13 +172,13 @@ namespace CL.BaseModel
             {
                 return value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(value);
             }
-            if (target == typeof(DateTime))
-            {
-                return value is DateTime ? value : DateTime.Parse(Convert.ToString(value));
-            }
             if (value is string && string.IsNullOrWhiteSpace((string)value))
             {
                 return type == target ? Activator.CreateInstance(target) : null;
+            }
+            if (target == typeof(DateTime))
+            {
+                return value is DateTime ? value : DateTime.Parse(Convert.ToString(value));
             }
             if (target == typeof(bool))
             {

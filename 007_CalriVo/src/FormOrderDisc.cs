@@ -34,7 +34,7 @@ namespace CalriVo
         FormWeight.SgDiscType discType = FormWeight.SgDiscType.DiscPercent;
 
         /// <summary>
-        /// baseAmt：单品折扣为该行原金额(SalePrice1*SaleQty)，整单折扣为订单金额。
+        /// baseAmt：单品折扣为该行原金额(SalePrice1*SaleQty)，整单折扣为整单折扣前的订单金额。
         /// 关闭时未确定则不改 FormWeight 的折扣字段，调用方据 DiscNo 判断未折扣。
         /// </summary>
         public FormOrderDisc(FormWeight formAIFood, WorkMode workMode, decimal baseAmt)
@@ -60,7 +60,7 @@ namespace CalriVo
             {
                 this.Text = "整单折扣";
                 btnDiscAmt.Text = "折后金额";
-                lbFoodInfo.Text = "整单折扣(按金额分摊到可折扣商品)";
+                lbFoodInfo.Text = "整单折扣(分摊到可折扣的商品)";
             }
             lbBaseAmt.Text = "原金额：" + baseAmt.ToString("F2");
 

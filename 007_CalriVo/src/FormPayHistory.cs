@@ -62,8 +62,9 @@ namespace CalriVo
                 MessageBox.Show(rslt.Message, formAIFood.myBaseInfo.AppName);
                 return;
             }
-            tranPayList = rslt.Data.OrderByDescending(p => p.FlowNo).ToList();
+            // 先解除绑定再换列表，解除时触发的 SelectionChanged 不会用旧行号取新列表
             gridTranPay.DataSource = null;
+            tranPayList = rslt.Data.OrderByDescending(p => p.FlowNo).ToList();
             gridTranPay.DataSource = tranPayList;
             lbCount.Text = "共 " + tranPayList.Count + " 笔";
             BindPayList();
@@ -97,7 +98,8 @@ namespace CalriVo
 
         TDTranPay GetSelectedTranPay()
         {
-            if (tranPayList == null || gridTranPay.SelectedRows.Count == 0)
+            if (tranPayList == null || gridTranPay.SelectedRows.Count == 0
+                || gridTranPay.SelectedRows[0].Index >= tranPayList.Count)
             {
                 return null;
             }
@@ -281,7 +283,6 @@ namespace CalriVo
                 itemSeq++;
                 rtnPay.ItemSeq = itemSeq;
                 rtnPay.SellWay = "B";
-                rtnPay.TranType = "R";
                 rtnPay.OperDate = sysDateTime.ToString("yyyy-MM-dd HH:mm:ss");
                 rtnPay.OpenDeskDate = rtnPay.OpenDeskDate.ConvertToDateTime(sysDateTime).ToString("yyyy-MM-dd HH:mm:ss");
                 rtnPay.OperId = TDConfig.LoginUserID;
@@ -316,6 +317,10 @@ namespace CalriVo
             {
                 foreach (var rtnPay in rtnPayList)
                 {
+                    if (rtnPay.BfRtnPayAmt <= decimal.Zero)
+                    {
+                        continue;
+                    }
                     // FormLoading 显示退款结果，失败时停止（已退的付款不回退，与部分退货相同）
                     var formLoading = new FormLoading(formOrderBfRtn, rtnPay, newFlowNo,
                         rtnPay.PayWay == "D" ? FormLoading.WorkMode.RtnBfCardPayInfo : FormLoading.WorkMode.RtnBfPayInfo);

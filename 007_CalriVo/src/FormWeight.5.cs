@@ -58,7 +58,7 @@ namespace CalriVo
 
         private void gridOrderList_CurrentCellChanged(object sender, EventArgs e)
         {
-            if (gridOrderList.SelectedRows.Count == 0)
+            if (gridOrderList.SelectedRows.Count == 0 || gridOrderList.SelectedRows[0].Index >= orderData.Count)
             {
                 btnGive.Text = "赠送";
 
