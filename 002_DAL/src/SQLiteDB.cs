@@ -23,7 +23,7 @@ namespace CL.BaseModel
 
         private static SQLiteConnection OpenConnection()
         {
-            SQLiteConnection conn = new SQLiteConnection("Data Source=" + DbPath + ";Version=3;BusyTimeout=10000;FailIfMissing=True;");
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + DbPath + ";Version=3;BusyTimeout=10000;FailIfMissing=True;Flags=GetAllAsText;");
             conn.Open();
             return conn;
         }
@@ -162,8 +162,8 @@ namespace CL.BaseModel
         }
 
         /// <summary>
-        /// Converts a stored value to the property's type: text dates and numbers are parsed,
-        /// numbers and dates become text where the property is a string.
+        /// Converts a stored value (read as text: a [datetime] column may hold '' or any text) to
+        /// the property's type; blank text leaves a value type at its default.
         /// </summary>
         private static object ConvertValue(object value, Type type)
         {
@@ -179,10 +179,6 @@ namespace CL.BaseModel
             if (target == typeof(DateTime))
             {
                 return value is DateTime ? value : DateTime.Parse(Convert.ToString(value));
-            }
-            if (target == typeof(bool))
-            {
-                return Convert.ToBoolean(value);
             }
             return Convert.ChangeType(value, target, System.Globalization.CultureInfo.InvariantCulture);
         }

@@ -71,6 +71,7 @@ namespace CalriVo.Tests
             Assert.Equal("CalriVo演示门店", Get<Label>("lbAppName").Text);
             Assert.Equal(Server.State.Table("tbl_foodinfo").Count, Till.allFoodList.Count);
             Assert.Equal("1001", Get<Models.LanveRex.TDFoodInfo>("WeightFoodInfo").FoodNo);
+            Assert.Equal(2, Till.discZkblList.Count);
             Assert.Equal("开班", Get<Button>("btnKaiBan").Text);
             Assert.Equal(Server.State.Table("ts_sysinfo").Count, new CL.BaseModel.SQLiteDB().BaseInt("select count(1) from ts_sysinfo").Data);
         }
