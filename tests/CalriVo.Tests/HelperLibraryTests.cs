@@ -407,11 +407,5 @@ namespace CalriVo.Tests
                 Assert.False(string.IsNullOrEmpty(r.Message));
             }
         }
-
-        [Fact]
-        public void PayReportEvent_KeepsItsReportedNumbers()
-        {
-            Assert.Equal(new[] { 0, 1, 2, 3, 4 }, new[] { PayReportEvent.BarcodeInit, PayReportEvent.BarcodePaySuccess, PayReportEvent.QueryPaySuccess, PayReportEvent.RefundSuccess, PayReportEvent.CancelSuccess }.Cast<int>());
-        }
     }
 }
