@@ -665,7 +665,7 @@ namespace CalriVo
 
         /// <summary>
         /// Tops up a member card. It writes the payment row, card flow and member log, updates the
-        /// IC card when one is used, then prints, opens the drawer and sends a notice.
+        /// IC card when one is used, then prints, opens the drawer, uploads the card flow and sends a notice.
         /// </summary>
         public CL.BaseModel.Rslt<string> MbAddAmt(TDMbType mbType,TDMbInfo mbInfo, string payWay,decimal addAmt, decimal realAmt,decimal cardYE, decimal mbCardScore, string outTradeNo="")
         {
@@ -878,6 +878,9 @@ namespace CalriVo
                 DriverCashHelper.OpenDriverCash(TDConfig.PrinterName, TDConfig.CashBox);
 
             }
+
+            //上传会员充值纪录 (before returning: the member centre reloads the balance from the server)
+            new ActMbCard().UploadCardFlowAndLog(myBaseInfo.MaxMbCardFlowTId, myBaseInfo.MaxMbLogTId);
 
             // The text notice is sent in the background so the form is not held up.
             Task task = new Task(() =>
