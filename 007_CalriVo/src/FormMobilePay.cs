@@ -280,6 +280,11 @@ namespace CalriVo
                     return;
                 }
             }
+            else
+            {
+                // Not confirmed: the payment stays open, to be checked again or cancelled.
+                return;
+            }
             // Puts a single-payment order back to WaitPay so it can be paid again.
             if (formType == FormMobilePayType.OrderPay)
             {

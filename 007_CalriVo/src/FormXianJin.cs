@@ -229,7 +229,8 @@ namespace CalriVo
         }
 
         /// <summary>
-        /// Closing without payment hands the order back for another pay way.
+        /// Closing without payment hands the order back for another pay way. Weighing goes on
+        /// either way (after a sale it waits for the paid tray to be lifted).
         /// </summary>
         private void FormXianJin_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -237,8 +238,8 @@ namespace CalriVo
             if (!isPayEnd)
             {
                 formAIFood.orderPayType = FormWeight.OrderPayType.WaitPay;
-                formAIFood.CanWeightWork = true;
             }
+            formAIFood.CanWeightWork = true;
         }
 
         #endregion
