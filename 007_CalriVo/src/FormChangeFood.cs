@@ -436,6 +436,13 @@ namespace CalriVo
             {
                 panelKeyBox.Controls[i].Width = btnWidth;
                 panelKeyBox.Controls[i].Height = btnHeight;
+                // Mono draws no text on a key whose line is taller than the key: the letters get
+                // the largest font that fits.
+                Control key = panelKeyBox.Controls[i];
+                while (key.Font.Size > 9 && TextRenderer.MeasureText(key.Text, key.Font).Height > btnHeight - 8)
+                {
+                    key.Font = new Font(key.Font.FontFamily, key.Font.Size - 2, key.Font.Style);
+                }
                 // The key grid is 10 columns by 4 rows in Controls order. The designer adds the
                 // keys in keyboard order (digits, QWERTY rows, then Back, Point, Ok, Cancel), so
                 // reordering the Controls.Add calls moves the keys. Example: control 10 (Q) lands
@@ -994,7 +1001,9 @@ namespace CalriVo
                 tbFoodSearch.ReadOnly = false;
                 tbFoodSearch.Focus();
             }
-            else
+            // -1: Mono reports the tab control without pages while the constructor takes them off
+            // to put back the ones in use; the search box stays writable.
+            else if (tabFoodChoose.SelectedIndex > 0)
             {
                 tbFoodSearch.ReadOnly = true;
             }
@@ -1016,18 +1025,21 @@ namespace CalriVo
                 // row toggles it, not just a click on the checkbox.
                 if (e.RowIndex != -1 && e.ColumnIndex != -1)
                 {
+                    // The row pressed is the current one. Under Mono the press scrolls a partly
+                    // hidden row into view, and the click then reports the row now under the mouse.
+                    var rowIndex = dgvFoodSearchList.CurrentCell.RowIndex;
                     // The toggle goes by whether the food number is in the working string. The
                     // cell value is set by hand so the box shows the change straight away.
-                    var arrIndex = lis.IndexOf(((List<TDFoodInfo>)dgvFoodSearchList.DataSource)[e.RowIndex].FoodNo);
+                    var arrIndex = lis.IndexOf(((List<TDFoodInfo>)dgvFoodSearchList.DataSource)[rowIndex].FoodNo);
                     if (arrIndex >= 0)
                     {
                         lis.RemoveAt(arrIndex);
-                        dgvFoodSearchList.Rows[e.RowIndex].Cells[0].Value = false;
+                        dgvFoodSearchList.Rows[rowIndex].Cells[0].Value = false;
                     }
                     else
                     {
-                        lis.Add(((List<TDFoodInfo>)dgvFoodSearchList.DataSource)[e.RowIndex].FoodNo);
-                        dgvFoodSearchList.Rows[e.RowIndex].Cells[0].Value = true;
+                        lis.Add(((List<TDFoodInfo>)dgvFoodSearchList.DataSource)[rowIndex].FoodNo);
+                        dgvFoodSearchList.Rows[rowIndex].Cells[0].Value = true;
                     }
                     simplePriceFoodListStr = string.Join(",", lis.ToArray());
                     // The count in the header is the entry count of the working string, which can

@@ -67,6 +67,19 @@ namespace CalriVo
             lbUserName.Text = "用户 " + (TDConfig.LoginUserName.IsNullOrEmpty() ? TDConfig.LoginUserID : TDConfig.LoginUserName);
             lbErroMessage.Text = "";
             lbAIRslt.Text = "";
+            // The DPI scaling shrinks these labels but not their fonts, and Mono draws nothing in a
+            // label whose line is taller than the label: 应付 and the prompt get the largest font
+            // whose line (Chinese and digits) fits.
+            foreach (Label label in new Label[] { lbAmt, lbAIRslt })
+            {
+                while (label.Font.Size > 9 && TextRenderer.MeasureText("请 付 款 0.00", label.Font).Height > label.ClientSize.Height)
+                {
+                    label.Font = new Font(label.Font.FontFamily, label.Font.Size - 1, label.Font.Style, label.Font.Unit, label.Font.GdiCharSet);
+                }
+            }
+            // The exit and minimise buttons carry only a blank picture.
+            btnMinimized.Text = "—";
+            btnOut.Text = "×";
             btnKaiBan.Text = IsOpenShift() ? "交班" : "开班";
             SetPrintTypeButton();
 
@@ -279,141 +292,153 @@ namespace CalriVo
                     return;
                 }
 
-                ActTranPay actTranPay = new ActTranPay();
-                var shiftRslt = actTranPay.GetNewShift(shiftNo);
-                if (!shiftRslt.IsDefaultBizSuccess)
-                {
-                    MessageBox.Show(shiftRslt.Message, myBaseInfo.AppName);
-                    return;
-                }
-                List<TDPosShift> posShiftList = shiftRslt.Data ?? new List<TDPosShift>();
-
-                var cardAmtRslt = new ActMbCard().GetPayWayAmtForShift(shiftNo);
-                if (!cardAmtRslt.IsDefaultBizSuccess)
-                {
-                    MessageBox.Show(cardAmtRslt.Message, myBaseInfo.AppName);
-                    return;
-                }
-                var cardFlowRslt = new ActMbCard().GetMbCardFlowForShift(shiftNo);
-                if (!cardFlowRslt.IsDefaultBizSuccess)
-                {
-                    MessageBox.Show(cardFlowRslt.Message, myBaseInfo.AppName);
-                    return;
-                }
-
-                // The cash row carries the float and the counted cash, even in a shift without
-                // cash sales.
-                if (!posShiftList.Any(p => p.PayWay == "A"))
-                {
-                    posShiftList.Add(new TDPosShift() { PayWay = "A", Remark = "", UploadFlag = "N", AccDateID = "", TimeBand = "01" });
-                }
-
-                DateTime now = DateTime.Now;
-                string nowStr = now.ToString("yyyy-MM-dd HH:mm:ss");
-                string accDate = myBaseInfo.AccDate;
-                var flowRslt = actTranPay.GetMaxFlowNo(myBaseInfo.PosNo + Convert.ToDateTime(accDate).ToString("yyyyMMdd"));
-                if (!flowRslt.IsDefaultBizSuccess)
-                {
-                    MessageBox.Show(flowRslt.Message, myBaseInfo.AppName);
-                    return;
-                }
                 decimal jieLingAmt = myBaseInfo.ShiftJieLing.ConvertToDecimal(0M);
-
-                foreach (TDPosShift posShift in posShiftList)
+                var closeRslt = CloseShift(shiftNo);
+                if (!closeRslt.IsDefaultBizSuccess)
                 {
-                    posShift.TAccount = Convert.ToInt32(myBaseInfo.TAccount);
-                    posShift.WarehouseID = myBaseInfo.WarehouseId;
-                    posShift.FlowNo = shiftNo;
-                    posShift.CashierId = TDConfig.LoginUserID;
-                    posShift.AccDate = accDate;
-                    posShift.TranInCount = actTranPay.GetShiftOrderCnt(shiftNo, posShift.PayWay).Data;
-                    posShift.PayCnt = actTranPay.GetShiftPayCnt(shiftNo, posShift.PayWay).Data;
-                    // 会员充值
-                    var cardAmt = cardAmtRslt.Data.FirstOrDefault(c => c.PayWay == posShift.PayWay);
-                    if (cardAmt != null)
-                    {
-                        posShift.CardAddAmt = cardAmt.AddAmt ?? 0M;
-                        posShift.CardRealAmt = cardAmt.RealAmt ?? 0M;
-                    }
-                    posShift.CardAddCnt = cardFlowRslt.Data.Count(c => c.PayWay == posShift.PayWay);
-                    if (posShift.PayWay == "A")
-                    {
-                        posShift.ShiftAmt = jieLingAmt;
-                        posShift.RealRmbAmt = RealRmbAmt;
-                    }
-                    posShift.BTime = myBaseInfo.ShiftBTime;
-                    posShift.ETime = nowStr;
-                    posShift.OperDate = nowStr;
-                    posShift.MinFlowNo = myBaseInfo.ShiftMinFlowNo;
-                    posShift.MaxFlowNo = flowRslt.Data;
-                    posShift.ShiftUpdateFlag = "N";
-                }
-
-                TDTranPay tranPay = new TDTranPay()
-                {
-                    TAccount = Convert.ToInt32(myBaseInfo.TAccount),
-                    WarehouseId = myBaseInfo.WarehouseId,
-                    AccDate = accDate,
-                    FlowNo = flowRslt.Data,
-                    ItemSeq = 1,
-                    GrosalAmt = posShiftList.Sum(p => p.GrosalAmt),
-                    DiscAmt = posShiftList.Sum(p => p.DiscAmt),
-                    SaleAmt = posShiftList.Sum(p => p.SaleAmt),
-                    RoomNo = "",
-                    DeskNo = "",
-                    IsInRoom = "N",
-                    PayWay = "A",
-                    SellWay = "F",
-                    CardNo = "",
-                    VipNo = "",
-                    CoinNo = "RMB",
-                    CoinRate = 1,
-                    PayAmt = RealRmbAmt,
-                    OperDate = nowStr,
-                    OpenDeskDate = nowStr,
-                    OperId = TDConfig.LoginUserID,
-                    SaleMan = "",
-                    Remark = "交班(" + TDConfig.LoginUserID + ")",
-                    VoucherNo = "",
-                    ShiftFlowNo = shiftNo,
-                    UploadFlag = "N"
-                };
-                var jiaoBanRslt = actTranPay.JiaoBan(tranPay, posShiftList);
-                if (!jiaoBanRslt.IsDefaultBizSuccess)
-                {
-                    MessageBox.Show("交班失败:\r\n" + jiaoBanRslt.Message, myBaseInfo.AppName);
+                    MessageBox.Show(closeRslt.Message, myBaseInfo.AppName);
                     return;
                 }
-
-                //打印交班单
-                string printMsg = "";
-                if (!TDConfig.PrinterName.IsNullOrEmpty())
-                {
-                    string printRslt = PrinterShift.Print(GetShiftPrintLines(shiftNo, posShiftList, jieLingAmt, nowStr), TDConfig.PrinterName);
-                    if (printRslt != "ok")
-                    {
-                        printMsg = "\r\n\r\n打印交班单出错:" + printRslt;
-                    }
-                }
-
-                new BLL.ActBaseInfo().UpdateOne("ShiftNo", "");
-                new BLL.ActBaseInfo().UpdateOne("ShiftMan", "");
-                new BLL.ActBaseInfo().UpdateOne("ShiftJieLing", "0");
-                new BLL.ActBaseInfo().UpdateOne("ShiftMinFlowNo", "");
-                myBaseInfo = new MyBaseInfo();
-                btnKaiBan.Text = "开班";
-                CanWeightWork = false;
 
                 MessageBox.Show("交班成功\t\t\t\t" +
                     "\r\n班别信息：" +
                     "\r\n\r\n" + "员工编号:" + TDConfig.LoginUserID +
                     "\r\n\r\n" + "借零金额:" + jieLingAmt.ToString("0.00") +
-                    "\r\n\r\n" + "实点现金:" + RealRmbAmt.ToString("0.00") + printMsg, myBaseInfo.AppName);
+                    "\r\n\r\n" + "实点现金:" + RealRmbAmt.ToString("0.00") + closeRslt.Data, myBaseInfo.AppName);
             }
             finally
             {
                 OrderEditing = false;
             }
+        }
+
+        /// <summary>
+        /// The handover once the cash is counted (RealRmbAmt): the shift summed by pay way with
+        /// its top-ups, the handover row (sell way F) and the pos_shift rows written, the shift
+        /// report printed and the shift cleared. Data is the print error, "" when it printed.
+        /// </summary>
+        public Rslt<string> CloseShift(string shiftNo)
+        {
+            ActTranPay actTranPay = new ActTranPay();
+            var shiftRslt = actTranPay.GetNewShift(shiftNo);
+            if (!shiftRslt.IsDefaultBizSuccess)
+            {
+                return new Rslt<string>().BizErrorRslt(shiftRslt.Message, null);
+            }
+            List<TDPosShift> posShiftList = shiftRslt.Data ?? new List<TDPosShift>();
+
+            var cardAmtRslt = new ActMbCard().GetPayWayAmtForShift(shiftNo);
+            if (!cardAmtRslt.IsDefaultBizSuccess)
+            {
+                return new Rslt<string>().BizErrorRslt(cardAmtRslt.Message, null);
+            }
+            var cardFlowRslt = new ActMbCard().GetMbCardFlowForShift(shiftNo);
+            if (!cardFlowRslt.IsDefaultBizSuccess)
+            {
+                return new Rslt<string>().BizErrorRslt(cardFlowRslt.Message, null);
+            }
+
+            // The cash row carries the float and the counted cash, even in a shift without
+            // cash sales.
+            if (!posShiftList.Any(p => p.PayWay == "A"))
+            {
+                posShiftList.Add(new TDPosShift() { PayWay = "A", Remark = "", UploadFlag = "N", AccDateID = "", TimeBand = "01" });
+            }
+
+            DateTime now = DateTime.Now;
+            string nowStr = now.ToString("yyyy-MM-dd HH:mm:ss");
+            string accDate = myBaseInfo.AccDate;
+            var flowRslt = actTranPay.GetMaxFlowNo(myBaseInfo.PosNo + Convert.ToDateTime(accDate).ToString("yyyyMMdd"));
+            if (!flowRslt.IsDefaultBizSuccess)
+            {
+                return new Rslt<string>().BizErrorRslt(flowRslt.Message, null);
+            }
+            decimal jieLingAmt = myBaseInfo.ShiftJieLing.ConvertToDecimal(0M);
+
+            foreach (TDPosShift posShift in posShiftList)
+            {
+                posShift.TAccount = Convert.ToInt32(myBaseInfo.TAccount);
+                posShift.WarehouseID = myBaseInfo.WarehouseId;
+                posShift.FlowNo = shiftNo;
+                posShift.CashierId = TDConfig.LoginUserID;
+                posShift.AccDate = accDate;
+                posShift.TranInCount = actTranPay.GetShiftOrderCnt(shiftNo, posShift.PayWay).Data;
+                posShift.PayCnt = actTranPay.GetShiftPayCnt(shiftNo, posShift.PayWay).Data;
+                // 会员充值
+                var cardAmt = cardAmtRslt.Data.FirstOrDefault(c => c.PayWay == posShift.PayWay);
+                if (cardAmt != null)
+                {
+                    posShift.CardAddAmt = cardAmt.AddAmt ?? 0M;
+                    posShift.CardRealAmt = cardAmt.RealAmt ?? 0M;
+                }
+                posShift.CardAddCnt = cardFlowRslt.Data.Count(c => c.PayWay == posShift.PayWay);
+                if (posShift.PayWay == "A")
+                {
+                    posShift.ShiftAmt = jieLingAmt;
+                    posShift.RealRmbAmt = RealRmbAmt;
+                }
+                posShift.BTime = myBaseInfo.ShiftBTime;
+                posShift.ETime = nowStr;
+                posShift.OperDate = nowStr;
+                posShift.MinFlowNo = myBaseInfo.ShiftMinFlowNo;
+                posShift.MaxFlowNo = flowRslt.Data;
+                posShift.ShiftUpdateFlag = "N";
+            }
+
+            TDTranPay tranPay = new TDTranPay()
+            {
+                TAccount = Convert.ToInt32(myBaseInfo.TAccount),
+                WarehouseId = myBaseInfo.WarehouseId,
+                AccDate = accDate,
+                FlowNo = flowRslt.Data,
+                ItemSeq = 1,
+                GrosalAmt = posShiftList.Sum(p => p.GrosalAmt),
+                DiscAmt = posShiftList.Sum(p => p.DiscAmt),
+                SaleAmt = posShiftList.Sum(p => p.SaleAmt),
+                RoomNo = "",
+                DeskNo = "",
+                IsInRoom = "N",
+                PayWay = "A",
+                SellWay = "F",
+                CardNo = "",
+                VipNo = "",
+                CoinNo = "RMB",
+                CoinRate = 1,
+                PayAmt = RealRmbAmt,
+                OperDate = nowStr,
+                OpenDeskDate = nowStr,
+                OperId = TDConfig.LoginUserID,
+                SaleMan = "",
+                Remark = "交班(" + TDConfig.LoginUserID + ")",
+                VoucherNo = "",
+                ShiftFlowNo = shiftNo,
+                UploadFlag = "N"
+            };
+            var jiaoBanRslt = actTranPay.JiaoBan(tranPay, posShiftList);
+            if (!jiaoBanRslt.IsDefaultBizSuccess)
+            {
+                return new Rslt<string>().BizErrorRslt("交班失败:\r\n" + jiaoBanRslt.Message, null);
+            }
+
+            //打印交班单
+            string printMsg = "";
+            if (!TDConfig.PrinterName.IsNullOrEmpty())
+            {
+                string printRslt = PrinterShift.Print(GetShiftPrintLines(shiftNo, posShiftList, jieLingAmt, nowStr), TDConfig.PrinterName);
+                if (printRslt != "ok")
+                {
+                    printMsg = "\r\n\r\n打印交班单出错:" + printRslt;
+                }
+            }
+
+            new BLL.ActBaseInfo().UpdateOne("ShiftNo", "");
+            new BLL.ActBaseInfo().UpdateOne("ShiftMan", "");
+            new BLL.ActBaseInfo().UpdateOne("ShiftJieLing", "0");
+            new BLL.ActBaseInfo().UpdateOne("ShiftMinFlowNo", "");
+            myBaseInfo = new MyBaseInfo();
+            btnKaiBan.Text = "开班";
+            CanWeightWork = false;
+            return new Rslt<string>().BizSuccessRslt(null, printMsg);
         }
 
         /// <summary>
@@ -440,7 +465,11 @@ namespace CalriVo
             lines.Add(new PrintLine() { Value = "机号:" + myBaseInfo.PosNo + "  收银:" + TDConfig.LoginUserID });
             lines.Add(new PrintLine() { Value = "班别:" + shiftNo });
             lines.Add(new PrintLine() { Value = "开班:" + myBaseInfo.ShiftBTime });
-            lines.Add(new PrintLine() { Value = "交班:" + eTime, FenGeXian = true });
+            // A rule of dashes, as on the receipts. Mono's print graphics place text at 100/72 the scale
+            // of drawn lines, so PrinterShift's drawn rule (FenGeXian) lands lines above its text.
+            string rule = "--------------------------------";
+            lines.Add(new PrintLine() { Value = "交班:" + eTime });
+            lines.Add(new PrintLine() { Value = rule });
             foreach (TDPosShift posShift in posShiftList)
             {
                 string payName = payNames.ContainsKey(posShift.PayWay) ? payNames[posShift.PayWay] : posShift.PayWay;
@@ -462,7 +491,8 @@ namespace CalriVo
             lines.Add(new PrintLine() { Value = "借零金额:" + jieLingAmt.ToString("0.00") });
             lines.Add(new PrintLine() { Value = "应有现金:" + cashDue.ToString("0.00") });
             lines.Add(new PrintLine() { Value = "实点现金:" + RealRmbAmt.ToString("0.00") });
-            lines.Add(new PrintLine() { Value = "差额:" + (RealRmbAmt - cashDue).ToString("0.00"), FenGeXian = true });
+            lines.Add(new PrintLine() { Value = "差额:" + (RealRmbAmt - cashDue).ToString("0.00") });
+            lines.Add(new PrintLine() { Value = rule });
             // Blank lines and a visible last line feed the paper past the cutter.
             for (int i = 0; i < 3; i++)
             {
@@ -593,6 +623,10 @@ namespace CalriVo
             isSelectOldIndex = false;
             gridOrderList.CurrentCell = gridOrderList.Rows[rowIndex].Cells[0];
             orderFoodIndex = rowIndex;
+            // The grid makes its first cell current (raising CurrentCellChanged) before the row is
+            // selected; when that is the row chosen here, no second event comes: the gift caption
+            // is set for the selected row now.
+            gridOrderList_CurrentCellChanged(gridOrderList, EventArgs.Empty);
         }
 
         private void BtnAddFood_Click(object sender, EventArgs e)

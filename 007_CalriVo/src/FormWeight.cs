@@ -213,15 +213,17 @@ namespace CalriVo
                     break;
                 case SgDiscType.DiscAmt:
                     // orderDiscQty here is the target amount due, so the discount is orderAmt
-                    // minus it. If that discount is more than the discountable amount, the method
-                    // returns early. This leaves orderDiscAmt unchanged and orderDataForPay as an
-                    // undiscounted copy.
+                    // minus it. If that discount is more than the discountable amount, it is
+                    // refused and dropped: the order is priced without it. A target above the
+                    // amount (lines removed since) gives no discount, never a surcharge.
                     if (orderCanDiscAmt < orderAmt - orderDiscQty)
                     {
                         MessageBox.Show("折扣金额大于订单可折扣金额(" + orderCanDiscAmt + ")");
-                        return;
+                        orderDiscType = SgDiscType.DiscNo;
+                        orderDiscAmt = 0m;
+                        break;
                     }
-                    orderDiscAmt = orderAmt - orderDiscQty;
+                    orderDiscAmt = Math.Max(orderAmt - orderDiscQty, 0m);
                     break;
                 case SgDiscType.DiscPercent:
                     // orderDiscQty is a percentage to keep. For example, 90 on 200.00 discountable
@@ -531,6 +533,13 @@ namespace CalriVo
             }
             else if (orderPayType != OrderPayType.Paying)
             {
+                // Goods are sold only in an open shift, as on the hook's path (HandleBarCode).
+                var shiftRslt = CheckShift();
+                if (!shiftRslt.IsDefaultBizSuccess)
+                {
+                    lbAIRslt.Text = shiftRslt.Message;
+                    return;
+                }
                 DoScanPluNo(codeStr);
             }
         }

@@ -395,12 +395,10 @@ namespace CalriVo
             }
             isSelectOldIndex = true;
             orderFoodIndex = gridOrderList.SelectedRows[0].Index;
-            // IsGive is toggled, but price and amount are set to 0 in both directions, so
-            // un-giving an item still leaves it at zero price.
             orderData[orderFoodIndex].IsGive = !orderData[orderFoodIndex].IsGive;
-            //赠送商品单价为0
-            orderData[orderFoodIndex].SalePrice = 0;
-            orderData[orderFoodIndex].SaleAmt = 0;
+            //赠送商品单价为0，取消赠送恢复原价
+            orderData[orderFoodIndex].SalePrice = orderData[orderFoodIndex].IsGive ? 0 : orderData[orderFoodIndex].SalePrice1;
+            orderData[orderFoodIndex].SaleAmt = orderData[orderFoodIndex].SalePrice * orderData[orderFoodIndex].SaleQty;
 
             //商品为赠送的时候 将商品折扣变为0
             if (orderData[orderFoodIndex].IsGive)
