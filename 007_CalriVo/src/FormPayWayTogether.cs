@@ -868,7 +868,7 @@ namespace CalriVo
                     ShiftFlowNo = formAIFood.myBaseInfo.ShiftNo,
                     UploadFlag = "N",
                     SaleQty = 0,
-                    OutTradeNo = outTradeNo,
+                    OutTradeNo = "",
                 };
                 newPayInfo.MbCardFlowList = new List<TDMbCardFlow>();
                 newPayInfo.MbLogList = new List<TDMbLog>();

@@ -123,9 +123,9 @@ namespace BLL.QianTai
             TDSpPrice foodOrderPrice = null;
             if (IsMinPrice)
             {
-                // The list is sorted by spPrice descending before taking the first entry, so the
-                // highest special price among the valid rows is picked.
-                List<TDSpPrice> detailList = changeDetaiList.Where(d => (d.SpType.ToUpper() != "C" && d.SpType.ToUpper() != "H") && d.productno == productno).OrderByDescending(d => d.spPrice).ToList();
+                // The list is sorted by spPrice ascending before taking the first entry, so the
+                // lowest special price among the valid rows is picked.
+                List<TDSpPrice> detailList = changeDetaiList.Where(d => (d.SpType.ToUpper() != "C" && d.SpType.ToUpper() != "H") && d.productno == productno).OrderBy(d => d.spPrice).ToList();
                 CheckDate(ref detailList);
                 if (detailList.Count > 0)
                 {
