@@ -135,6 +135,10 @@ namespace CalriVo
 
             dgvTranFlow.DataSource = this.tranFlowList;
             dgvTranPay.DataSource = this.tranPayList;
+            // Binding makes the first cell current, and its selection handler opens the cell's own
+            // editor there: a press on that cell then goes to the editor and never opens the keypad.
+            dgvTranFlow.CurrentCell = null;
+            dgvTranPay.CurrentCell = null;
 
 
             this.lbRtnQty.Text = 0.ToString("F2");
@@ -183,6 +187,7 @@ namespace CalriVo
                     this.thisTimeRtnQty = tranFlow.BfPluRtnQty;
                     FormNumber fNumber = new FormNumber(this, FormNumberType.BfRtnPluQty, tranFlow.PluName, tranFlow.SaleQty - tranFlow.PluRtnQty);
                     fNumber.ShowDialog();
+                    fNumber.Dispose();
                     // In edit mode, writing to the editor lets CellEndEdit validate and recompute.
                     // Setting Value directly raises no CellEndEdit event, so the totals are
                     // recomputed here.
@@ -378,6 +383,7 @@ namespace CalriVo
                     this.thisTimeRtnAmt = tranPay.BfRtnPayAmt;
                     FormNumber fNumber = new FormNumber(this, FormNumberType.BfRtnPluAmt, tranPay.PayName, maxRtnPayAmt);
                     fNumber.ShowDialog();
+                    fNumber.Dispose();
                     if (dgvTranPay.EditingControl != null)
                     {
                         dgvTranPay.EditingControl.Text = thisTimeRtnAmt.ToString();
@@ -785,7 +791,8 @@ namespace CalriVo
             bool isRykAuthPay = false;
             // Only these NetPay values trigger an online refund, and the wxpay and wxbarcode cases
             // also set the auth flag. Any other value, cash included, is recorded locally only.
-            switch (newTranPay.NetPay.ToLower())
+            // A pay way with no tbl_payment row reads a null NetPay: no online refund either.
+            switch (newTranPay.NetPay.NotNullOrEmpty("").ToLower())
             {
                 case "alipay":
                 case "alibarcode":

@@ -212,26 +212,89 @@ namespace CalriVo
                 return;
             }
 
+            string newFlowNo;
+            List<TDTranPay> rtnPayList;
+            List<TDTranFlow> tranFlowList;
+            var prepareRslt = PrepareRtnOrder(flowNo, out newFlowNo, out rtnPayList, out tranFlowList);
+            if (!prepareRslt.IsDefaultBizSuccess)
+            {
+                MessageBox.Show(prepareRslt.Message, formAIFood.myBaseInfo.AppName);
+                return;
+            }
+            decimal rtnAmt = rtnPayList.Sum(p => p.BfRtnPayAmt);
+
+            if (MessageBox.Show("确定整单退货吗?\r\n单号：" + flowNo + "\r\n退款金额：" + rtnAmt.ToString("F2"),
+                formAIFood.myBaseInfo.AppName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+            {
+                return;
+            }
+
+            // 逐笔退款：与部分退货相同，由 FormLoading 调 FormOrderBfRtn.DoRtnOrderMb / DoRtnOrderOtherPay
+            var formOrderBfRtn = new FormOrderBfRtn(this, flowNo);
+            try
+            {
+                foreach (var rtnPay in rtnPayList)
+                {
+                    if (rtnPay.BfRtnPayAmt <= decimal.Zero)
+                    {
+                        continue;
+                    }
+                    // FormLoading 显示退款结果，失败时停止（已退的付款不回退，与部分退货相同）
+                    var formLoading = new FormLoading(formOrderBfRtn, rtnPay, newFlowNo,
+                        rtnPay.PayWay == "D" ? FormLoading.WorkMode.RtnBfCardPayInfo : FormLoading.WorkMode.RtnBfPayInfo);
+                    formLoading.ShowDialog(this);
+                    formLoading.Dispose();
+
+                    if (!formOrderBfRtn.RtnOrderPayRslt.IsDefaultBizSuccess)
+                    {
+                        return;
+                    }
+                }
+            }
+            finally
+            {
+                formOrderBfRtn.Dispose();
+            }
+
+            var saveRslt = SaveRtnOrder(flowNo, newFlowNo, rtnPayList, tranFlowList);
+            if (!saveRslt.IsDefaultBizSuccess)
+            {
+                MessageBox.Show(saveRslt.Message, formAIFood.myBaseInfo.AppName);
+                return;
+            }
+            if (!saveRslt.Data.IsNullOrEmpty())
+            {
+                MessageBox.Show("打印出错:\r\n" + saveRslt.Data, formAIFood.myBaseInfo.AppName);
+            }
+            MessageBox.Show("退货成功,退款金额：" + rtnAmt.ToString("F2"), formAIFood.myBaseInfo.AppName);
+        }
+
+        /// <summary>
+        /// 整单退货前：读原单，部分退过的单不可整单退；算出每笔付款的可退金额(BfRtnPayAmt)，
+        /// 并把付款行和商品行改成红单(新单号 newFlowNo)，供逐笔退款和 SaveRtnOrder 使用。
+        /// </summary>
+        public Rslt<string> PrepareRtnOrder(string flowNo, out string newFlowNo, out List<TDTranPay> rtnPayList, out List<TDTranFlow> tranFlowList)
+        {
+            newFlowNo = null;
+            rtnPayList = null;
+            tranFlowList = null;
             var flowRslt = new ActTranPay().GetTranFlowListByFlowNo(flowNo);
             if (!flowRslt.IsDefaultBizSuccess)
             {
-                MessageBox.Show(flowRslt.Message, formAIFood.myBaseInfo.AppName);
-                return;
+                return new Rslt<string>().BizErrorRslt(flowRslt.Message, null);
             }
             var payRslt = new ActTranPay().GetTranPayListByFlowNo(flowNo);
             if (!payRslt.IsDefaultBizSuccess)
             {
-                MessageBox.Show(payRslt.Message, formAIFood.myBaseInfo.AppName);
-                return;
+                return new Rslt<string>().BizErrorRslt(payRslt.Message, null);
             }
-            var tranFlowList = flowRslt.Data;
-            var rtnPayList = payRslt.Data;
+            tranFlowList = flowRslt.Data;
+            rtnPayList = payRslt.Data;
 
             // 部分退过的单不能再整单退，否则退货超过所售
             if (rtnPayList.Any(p => p.RtnPayAmt > decimal.Zero) || tranFlowList.Any(p => p.PluRtnQty > decimal.Zero))
             {
-                MessageBox.Show("该单已有部分退货,请使用【部分退货】", formAIFood.myBaseInfo.AppName);
-                return;
+                return new Rslt<string>().BizErrorRslt("该单已有部分退货,请使用【部分退货】", null);
             }
 
             // 可退金额与 FormOrderBfRtn 相同：去掉找零，组合支付补齐的 D 行从前一笔中扣除
@@ -248,32 +311,22 @@ namespace CalriVo
                     }
                 }
             }
-            decimal rtnAmt = 0;
             foreach (var pay in rtnPayList)
             {
                 pay.BfRtnPayAmt = pay.PayAmt - pay.OverAmt;
-                rtnAmt += pay.BfRtnPayAmt;
             }
             if (rtnPayList.Count < 1 || tranFlowList.Count < 1)
             {
-                MessageBox.Show("交易不存在", formAIFood.myBaseInfo.AppName);
-                return;
-            }
-
-            if (MessageBox.Show("确定整单退货吗?\r\n单号：" + flowNo + "\r\n退款金额：" + rtnAmt.ToString("F2"),
-                formAIFood.myBaseInfo.AppName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
-            {
-                return;
+                return new Rslt<string>().BizErrorRslt("交易不存在", null);
             }
 
             var accdate = Convert.ToDateTime(formAIFood.myBaseInfo.AccDate);
             var newFlowNoRslt = new ActTranPay().GetMaxFlowNo(formAIFood.myBaseInfo.PosNo + accdate.ToString("yyyyMMdd"), null);
             if (!newFlowNoRslt.IsDefaultBizSuccess)
             {
-                MessageBox.Show(newFlowNoRslt.Message, formAIFood.myBaseInfo.AppName);
-                return;
+                return new Rslt<string>().BizErrorRslt(newFlowNoRslt.Message, null);
             }
-            var newFlowNo = newFlowNoRslt.Data;
+            newFlowNo = newFlowNoRslt.Data;
             var sysDateTime = DateTime.Now;
 
             // 红单付款行
@@ -311,33 +364,14 @@ namespace CalriVo
                 rtnFlow.FlowNo = newFlowNo;
             }
 
-            // 逐笔退款：与部分退货相同，由 FormLoading 调 FormOrderBfRtn.DoRtnOrderMb / DoRtnOrderOtherPay
-            var formOrderBfRtn = new FormOrderBfRtn(this, flowNo);
-            try
-            {
-                foreach (var rtnPay in rtnPayList)
-                {
-                    if (rtnPay.BfRtnPayAmt <= decimal.Zero)
-                    {
-                        continue;
-                    }
-                    // FormLoading 显示退款结果，失败时停止（已退的付款不回退，与部分退货相同）
-                    var formLoading = new FormLoading(formOrderBfRtn, rtnPay, newFlowNo,
-                        rtnPay.PayWay == "D" ? FormLoading.WorkMode.RtnBfCardPayInfo : FormLoading.WorkMode.RtnBfPayInfo);
-                    formLoading.ShowDialog(this);
-                    formLoading.Dispose();
+            return new Rslt<string>().BizSuccessRslt(null, null);
+        }
 
-                    if (!formOrderBfRtn.RtnOrderPayRslt.IsDefaultBizSuccess)
-                    {
-                        return;
-                    }
-                }
-            }
-            finally
-            {
-                formOrderBfRtn.Dispose();
-            }
-
+        /// <summary>
+        /// 整单退货的各笔付款退款成功后：写红单并关联原单，现金开钱箱，打印。Data 为打印出错的信息。
+        /// </summary>
+        public Rslt<string> SaveRtnOrder(string flowNo, string newFlowNo, List<TDTranPay> rtnPayList, List<TDTranFlow> tranFlowList)
+        {
             // 上传会员的卡账流水到服务器
             if (WebConnectHelper.IsOnLine())
             {
@@ -362,8 +396,7 @@ namespace CalriVo
                     conn.Close();
                     conn.Dispose();
                 }
-                MessageBox.Show(rtnRslt.Message, formAIFood.myBaseInfo.AppName);
-                return;
+                return new Rslt<string>().BizErrorRslt(rtnRslt.Message, null);
             }
             tran.Commit();
             tran.Dispose();
@@ -377,6 +410,7 @@ namespace CalriVo
             }
 
             // 打印
+            string printMsg = "";
             if (TDConfig.PrintType &&
                 !TDConfig.PrinterName.IsNullOrEmpty() &&
                 !TDConfig.PosBill.IsNullOrEmpty())
@@ -384,10 +418,10 @@ namespace CalriVo
                 var printRslt = formAIFood.OrderPrint(newFlowNo, TDConfig.PrinterName, TDConfig.PosBill);
                 if (!printRslt.IsDefaultBizSuccess)
                 {
-                    MessageBox.Show("打印出错:\r\n" + printRslt.Message, formAIFood.myBaseInfo.AppName);
+                    printMsg = printRslt.Message;
                 }
             }
-            MessageBox.Show("退货成功,退款金额：" + rtnAmt.ToString("F2"), formAIFood.myBaseInfo.AppName);
+            return new Rslt<string>().BizSuccessRslt(null, printMsg);
         }
 
         #endregion 整单退货
