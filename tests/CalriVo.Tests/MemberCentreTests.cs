@@ -22,17 +22,6 @@ namespace CalriVo.Tests
     /// </summary>
     public class MemberCentreTests : TillTest
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static object Do(object form, string method, params object[] args)
-        {
-            return form.GetType().GetMethod(method, Any).Invoke(form, args);
-        }
-
-        private static T F<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, Any).GetValue(form);
-        }
 
         private static string Text(FormMbInfo centre, string box)
         {

@@ -26,21 +26,18 @@ namespace CalriVo.Tests
     /// <summary>Paying by member stored value and by split payment; where a job opens a dialog, through what it calls.</summary>
     public class MemberPayTests : TillTest
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         private const string Key = "CV2026KEY";
         private static readonly string FlowNo1 = "01" + DateTime.Now.ToString("yyyyMMdd") + "0001";
 
         public MemberPayTests()
         {
             Setting("SysSet", "PlayPayPlease", "N");
-            PayClientTests.ForgetPayDomain();
             // The shift keys OpenShift writes (it ends in a message box).
             new ActBaseInfo().UpdateOne("AccDate", DateTime.Now.ToString("yyyy-MM-dd"));
             new ActBaseInfo().UpdateOne("ShiftNo", "01" + DateTime.Now.ToString("yyyyMMdd") + "01");
             Till.myBaseInfo = new MyBaseInfo();
         }
 
-        private static object Do(object f, string method, params object[] args) => f.GetType().GetMethod(method, Any).Invoke(f, args);
         private string Error => Get<Label>("lbErroMessage").Text;
         private static int Count(string sql) => new SQLiteDB().BaseInt(sql).Data;
         private static List<TDTranPay> Rows(string flowNo) => new ActTranPay().GetTranPayListByFlowNo(flowNo).Data.OrderBy(p => p.ItemSeq).ToList();

@@ -24,27 +24,15 @@ namespace CalriVo.Tests
     /// </summary>
     public class PaymentTests : TillTest
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         private static readonly string Today = DateTime.Now.ToString("yyyyMMdd");
 
         public PaymentTests()
         {
             Setting("SysSet", "PlayPayPlease", "N");
-            PayClientTests.ForgetPayDomain();
             // The shift keys OpenShift writes (it ends in a message box).
             new ActBaseInfo().UpdateOne("AccDate", DateTime.Now.ToString("yyyy-MM-dd"));
             new ActBaseInfo().UpdateOne("ShiftNo", "01" + Today + "01");
             Till.myBaseInfo = new MyBaseInfo();
-        }
-
-        private static object Do(object form, string method, params object[] args)
-        {
-            return form.GetType().GetMethod(method, Any).Invoke(form, args);
-        }
-
-        private static T F<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, Any).GetValue(form);
         }
 
         /// <summary>Codes read by the scanner, each ended by Enter.</summary>
@@ -253,17 +241,6 @@ namespace CalriVo.Tests
         public PayClientTests()
         {
             StartServer();
-            ForgetPayDomain();
-        }
-
-        /// <summary>PayClientRouter keeps the pay address for the process; each test has its own server.</summary>
-        internal static void ForgetPayDomain()
-        {
-            var domains = (IDictionary)typeof(PayClientRouter).GetField("payDomains", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            lock (domains)
-            {
-                domains.Clear();
-            }
         }
 
         [Fact]

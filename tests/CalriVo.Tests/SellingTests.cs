@@ -21,11 +21,8 @@ namespace CalriVo.Tests
     /// <summary>Selling on FormWeight; where a job opens a dialog, through what the dialog calls.</summary>
     public class SellingTests : TillTest
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         public SellingTests() { Setting("SysSet", "PlayPayPlease", "N"); }
 
-        private static object Do(object f, string method, params object[] args) => f.GetType().GetMethod(method, Any).Invoke(f, args);
-        private static T F<T>(object f, string field) => (T)f.GetType().GetField(field, Any).GetValue(f);
         private string Prompt => Get<Label>("lbAIRslt").Text;
         private string Due => Get<Label>("lbAmt").Text;
         private List<TDFoodInfo> Lines => Till.orderData;

@@ -25,25 +25,13 @@ namespace CalriVo.Tests
     /// </summary>
     public class ShiftAndHistoryTests : TillTest
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         private static readonly string Today = DateTime.Now.ToString("yyyyMMdd");
         private readonly string shiftNo = "01" + Today + "01";
 
         public ShiftAndHistoryTests()
         {
             Setting("SysSet", "PlayPayPlease", "N");
-            PayClientTests.ForgetPayDomain();
             OpenShift(shiftNo);
-        }
-
-        private static object Do(object form, string method, params object[] args)
-        {
-            return form.GetType().GetMethod(method, Any).Invoke(form, args);
-        }
-
-        private static T F<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, Any).GetValue(form);
         }
 
         /// <summary>The shift keys OpenShift writes (it ends in a message box), with a float of 100.</summary>

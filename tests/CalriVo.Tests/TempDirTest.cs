@@ -44,6 +44,12 @@ namespace CalriVo.Tests
         {
             server = new StubServer();
             server.Start(0);
+            // PayClientRouter keeps each account's pay address for the process; each test has its own server.
+            var domains = (System.Collections.IDictionary)typeof(MELMEMEX.Common.Client.Pay.PayClientRouter).GetField("payDomains", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            lock (domains)
+            {
+                domains.Clear();
+            }
             ini.IniWriteValue("BaseSet", "SaaSUrl", server.BaseUrl);
             ini.IniWriteValue("BaseSet", "MasterSvrUrl", server.BaseUrl + "/handler/SaasClientHandler.ashx");
             ini.IniWriteValue("BaseSet", "SmsChengLiYeUrl", server.BaseUrl + "/smsSend.do");

@@ -31,7 +31,19 @@ namespace CalriVo.Tests
             Application.Run(context);
         }
 
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        protected const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>Calls a method of a dialog, private ones too.</summary>
+        protected static object Do(object form, string method, params object[] args)
+        {
+            return form.GetType().GetMethod(method, Any).Invoke(form, args);
+        }
+
+        /// <summary>A field of a dialog, private ones too.</summary>
+        protected static T F<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, Any).GetValue(form);
+        }
 
         /// <summary>A field of the till, private ones too.</summary>
         protected T Get<T>(string name)
