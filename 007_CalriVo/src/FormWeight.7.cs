@@ -77,9 +77,10 @@ namespace CalriVo
                     label.Font = new Font(label.Font.FontFamily, label.Font.Size - 1, label.Font.Style, label.Font.Unit, label.Font.GdiCharSet);
                 }
             }
-            // The exit and minimise buttons carry only a blank picture.
+            // The exit, minimise and settings buttons carry only a blank picture.
             btnMinimized.Text = "—";
             btnOut.Text = "×";
+            btnSysSet.Text = "⚙";
             btnKaiBan.Text = IsOpenShift() ? "交班" : "开班";
             SetPrintTypeButton();
 
