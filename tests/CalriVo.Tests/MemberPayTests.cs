@@ -130,6 +130,22 @@ namespace CalriVo.Tests
         }
 
         [Fact]
+        public void MemberCode_PaysFromTheCard_BooksTheSale_AndUploadsTheFlow()
+        {
+            Scan("6902345678903");
+            Call("BtnPayClick");
+            // The result dialog (FormLoading) closes itself after 3 s.
+            Call("DoBarCodeMbPay", "8800001", false);
+            var pay = Rows(FlowNo1).Single();
+            Assert.Equal("D", pay.PayWay);
+            Assert.True(pay.PayAmt > 0);
+            Pump(() => ServerAmt("8800001") != 200M);
+            Assert.Equal(200M - pay.PayAmt, ServerAmt("8800001"));
+            Assert.Equal(1, Count("select count(1) from pos_mbCardFlow where CardId = '8800001'"));
+            Assert.Empty(Till.orderData);
+        }
+
+        [Fact]
         public void IcCard_AForeignKeyIsRefused_TheStoresCardIsDebited_AndTheSaleBooked()
         {
             SysInfo("icCard_using", "2");
