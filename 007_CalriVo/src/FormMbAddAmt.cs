@@ -95,7 +95,7 @@ namespace CalriVo
                 return;
             }
             string newText = tbPayAmt.Text.Remove(tbPayAmt.SelectionStart, tbPayAmt.SelectionLength).Insert(tbPayAmt.SelectionStart, e.KeyChar.ToString());
-            if (!IsAmtText(newText))
+            if (!FormXianJin.IsAmtText(newText))
             {
                 e.Handled = true;
             }
@@ -120,7 +120,7 @@ namespace CalriVo
                     break;
                 default:
                     string newText = tbPayAmt.SelectionLength == tbPayAmt.Text.Length ? btn.Text : tbPayAmt.Text + btn.Text;
-                    if (IsAmtText(newText))
+                    if (FormXianJin.IsAmtText(newText))
                     {
                         tbPayAmt.Text = newText;
                     }
@@ -131,22 +131,6 @@ namespace CalriVo
             tbPayAmt.SelectionLength = 0;
         }
 
-        /// <summary>
-        /// 金额最多两位小数
-        /// </summary>
-        private static bool IsAmtText(string text)
-        {
-            if (text.IndexOf('.') != text.LastIndexOf('.'))
-            {
-                return false;
-            }
-            int pointIndex = text.IndexOf('.');
-            if (pointIndex >= 0 && text.Length - pointIndex - 1 > 2)
-            {
-                return false;
-            }
-            return text.Length <= 9;
-        }
 
         /// <summary>
         /// 取得充值金额

@@ -124,9 +124,9 @@ namespace CalriVo
         }
 
         /// <summary>
-        /// 金额最多两位小数
+        /// 金额最多两位小数 (also FormMbAddAmt's keypad)
         /// </summary>
-        private static bool IsAmtText(string text)
+        internal static bool IsAmtText(string text)
         {
             if (text.IndexOf('.') != text.LastIndexOf('.'))
             {
