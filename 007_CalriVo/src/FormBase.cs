@@ -8,5 +8,18 @@ namespace CalriVo
     /// </summary>
     public class FormBase : Form
     {
+        /// <summary>
+        /// A dialog disables the forms below it while it is open. Without a window manager that
+        /// activates the form below when the dialog closes, Mono leaves the keys with no window, so
+        /// a form that is enabled again takes them back itself.
+        /// </summary>
+        protected override void OnEnabledChanged(System.EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (Enabled && Visible)
+            {
+                (ActiveControl ?? this).Focus();
+            }
+        }
     }
 }

@@ -131,6 +131,7 @@ namespace CalriVo
                             // ShowDialog blocks this step until the registration dialog is closed.
                             FormNewPos pos = new FormNewPos(this);
                             pos.ShowDialog();
+                            pos.Dispose();
                         }
                         // This text is shown whether or not registration was needed.
                         this.SetTextMesssage(2, "POS机终端注册成功...");

@@ -961,10 +961,10 @@ namespace CalriVo
                     break;
                 case Keys.Add:
                     BtnAddFoodClick();
-                    break;
+                    return true;
                 case Keys.Multiply: // 数量修改
                     BtnSaleQtyClick();
-                    break;
+                    return true;
                 case Keys.Delete: // 删除
                     BtnOrderDelClick();
                     break;
