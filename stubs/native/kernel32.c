@@ -8,6 +8,9 @@
 #include <string.h>
 #include <strings.h>
 #include <ctype.h>
+#include <fcntl.h>
+#include <unistd.h>
+#include <sys/file.h>
 
 #define MAXLINES 4096
 #define LINELEN 10300
@@ -85,13 +88,20 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
 
 long WritePrivateProfileString(const char *section, const char *key, const char *val, const char *file)
 {
-    char path[4096], copy[LINELEN], *lines[MAXLINES];
-    int n, i, in = 0, found_section = -1, done = 0;
+    char path[4096], tmp[4200], copy[LINELEN], *lines[MAXLINES];
+    int n, i, in = 0, found_section = -1, done = 0, lock;
     FILE *f;
     fix_path(file, path, sizeof path);
+    /* Writers take turns (flock on "<ini>.lock"); the new file is written beside the ini and
+     * renamed over it, so a reader sees the old or the new file, never a half-written one. */
+    snprintf(tmp, sizeof tmp, "%s.lock", path);
+    lock = open(tmp, O_RDWR | O_CREAT, 0666);
+    if (lock < 0) return 0;
+    flock(lock, LOCK_EX);
     n = read_lines(path, lines);
-    f = fopen(path, "w");
-    if (!f) return 0;
+    snprintf(tmp, sizeof tmp, "%s.tmp", path);
+    f = fopen(tmp, "w");
+    if (!f) { close(lock); return 0; }
     for (i = 0; i < n; i++) {
         int s = is_section(lines[i], section);
         if (s >= 0) {
@@ -111,6 +121,7 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
         if (found_section < 0) fprintf(f, "[%s]\n", section);
         fprintf(f, "%s=%s\n", key, val);
     }
-    fclose(f);
-    return 1;
+    done = fclose(f) == 0 && rename(tmp, path) == 0;
+    close(lock);
+    return done;
 }
