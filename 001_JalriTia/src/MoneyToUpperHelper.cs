@@ -75,7 +75,7 @@ namespace JalriTia
                 }
                 if (text.Length > 0)
                 {
-                    result = text + Sections[section] + (needZero ? "零" : "") + result;
+                    result = text + Sections[section] + (needZero && result.Length > 0 ? "零" : "") + result;
                 }
                 needZero = number % 10000 < 1000 && number >= 10000;
                 number /= 10000;

@@ -101,6 +101,14 @@ namespace CalriVo.Tests
         }
 
         [Fact]
+        public void MoneyToUpper_WritesCapitalFigures_WithNoZeroBeforeAnEmptyLowerSection()
+        {
+            var amounts = new[] { "10000", "100000", "20000.50", "100000000", "10500.30", "1001.05", "12.30", "0.05" };
+            Assert.Equal(new[] { "壹万元整", "壹拾万元整", "贰万元伍角", "壹亿元整", "壹万零伍佰元叁角", "壹仟零壹元零伍分", "壹拾贰元叁角", "伍分" },
+                amounts.Select(JalriTia.MoneyToUpperHelper.MoneyToUpper));
+        }
+
+        [Fact]
         public void GB2312_EncodesChinese_AndAWriterWithItDeclaresItInXml()
         {
             Assert.Equal(new byte[] { 0xD6, 0xD0 }, EncodingExt.GB2312.GetBytes("中"));
