@@ -214,7 +214,13 @@ namespace CalriVo.Tests
             Part(pt, "D", 5M, () => pt.DoMbPay(true));
             Part(pt, "A", 10M, () => (Rslt<bool>)Do(pt, "DoPay"));
             Assert.Equal(1M, Till.sellDAmt);
+            Setting("SysSet", "PrinterName", "NoSuchPrinter");
+            Setting("SysSet", "PosBill", "POS58");
             Do(pt, "btnPayEnd_Click", null, EventArgs.Empty);
+            // The receipt laid out for the printer: the parts, the change row as 找零, the member's balance.
+            var printed = ((List<Models.AIPrint.PrintLine>)typeof(PrinterShift).GetField("printStrList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Select(l => l.Value).ToList();
+            Assert.Equal(new[] { "付款:会员卡 5.00", "付款:现金 10.00", "找零:1.00" }, printed.Where(l => l.StartsWith("付款") || l.StartsWith("找零")));
+            Assert.Contains("余额:15.00", string.Concat(printed.SkipWhile(l => !l.StartsWith("会员:"))));
 
             Assert.Equal(new[] { "D/A 5 14", "A/A 10 0", "A/D 1 0" }, Rows(FlowNo1).Select(p => p.PayWay + "/" + p.SellWay + " " + p.PayAmt.ToString("0.##") + " " + p.SaleAmt.ToString("0.##")));
             TDMbCardFlow flow = new ActMbCard().GetCardFlowByFlowNo(FlowNo1).Data.Single();

@@ -21,6 +21,10 @@ namespace PosPrint.model
         /// </summary>
         public decimal? OverAmt { get; set; }
         /// <summary>
+        /// 销售方式 ("D": 找零, the change of a split payment)
+        /// </summary>
+        public string sellWay { get; set; }
+        /// <summary>
         /// 操作日期
         /// </summary>
         public DateTime? operDate { get; set; }

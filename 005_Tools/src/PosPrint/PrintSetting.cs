@@ -135,7 +135,7 @@ namespace PosPrint
                 }
                 else if (groups[g].Any(isPay))
                 {
-                    foreach (PosBillPayInfo pay in pays)
+                    foreach (PosBillPayInfo pay in pays.Where(p => !IsChange(p)))
                     {
                         AddLine(lines, groups[g], r => CellText(r, isPay(r) ? PayValue(pay, ItemOf(r), r.disFormat) : BillValue(model, pays, ItemOf(r), r.disFormat)));
                     }
@@ -254,7 +254,7 @@ namespace PosPrint
 
         /// <summary>
         /// The bill's value of item, or null when item names no value. The change, the member and
-        /// an unset close time come from the payments.
+        /// an unset close time (the last row's, the settlement's) come from the payments.
         /// </summary>
         private static string BillValue(PosBillModel model, List<PosBillPayInfo> pays, string item, string disFormat)
         {
@@ -265,13 +265,13 @@ namespace PosPrint
             switch ((item ?? "").ToUpper())
             {
                 case "POSBILLCLOSEDESKTIME":
-                    if (!string.IsNullOrEmpty(model.PosBillCloseDeskTime) || pays.Count == 0 || pays[0].operDate == null)
+                    if (!string.IsNullOrEmpty(model.PosBillCloseDeskTime) || pays.Count == 0 || pays[pays.Count - 1].operDate == null)
                     {
                         return model.PosBillCloseDeskTime ?? "";
                     }
-                    return pays[0].operDate.Value.ToString(!string.IsNullOrEmpty(disFormat) ? disFormat : "yyyy-MM-dd HH:mm:ss");
+                    return pays[pays.Count - 1].operDate.Value.ToString(!string.IsNullOrEmpty(disFormat) ? disFormat : "yyyy-MM-dd HH:mm:ss");
                 case "POSBILLCHANGEAMT":
-                    return pays.Sum(p => p.OverAmt ?? 0).ToString(!string.IsNullOrEmpty(disFormat) ? disFormat : "0.00");
+                    return pays.Sum(p => IsChange(p) ? p.payAmt ?? 0 : p.OverAmt ?? 0).ToString(!string.IsNullOrEmpty(disFormat) ? disFormat : "0.00");
                 case "POSBILLMBINFO":
                     PosBillPayInfo mb = pays.FirstOrDefault(p => !string.IsNullOrEmpty(p.mbNo));
                     return mb == null ? "" : (mb.mbNo + " " + mb.mbName + " " + mb.mbMobile).Trim() + " 余额:" + (mb.cardCurrAmt ?? 0).ToString("0.00");
@@ -286,9 +286,9 @@ namespace PosPrint
         {
             if (group.Count == 1 && group[0].itemWidth <= 0)
             {
-                // A whole-line cell may wrap (overRange) and is aligned across the paper.
+                // A whole-line cell wraps onto further lines and is aligned across the paper.
                 TblPosBill row = group[0];
-                foreach (string part in Wrap(textOf(row) ?? "", IsYes(row.overRange)))
+                foreach (string part in Wrap(textOf(row) ?? ""))
                 {
                     if (part != "")
                     {
@@ -310,10 +310,10 @@ namespace PosPrint
                     }
                     if (TextWidth(text) > width)
                     {
-                        if (IsYes(row.overRange))
+                        if (IsYes(row.overRange) || row.itemWidth <= 0)
                         {
                             // The text runs on; the next cells continue below at their columns.
-                            foreach (string part in Wrap(sb.ToString() + text, true))
+                            foreach (string part in Wrap(sb.ToString() + text))
                             {
                                 lines.Add(new PrintLine() { Value = part.TrimEnd() });
                             }
@@ -382,19 +382,15 @@ namespace PosPrint
         }
 
         /// <summary>
-        /// Splits text into lines of the paper width when wrap; otherwise cuts it to one line.
+        /// Splits text into lines of the paper width.
         /// </summary>
-        private static List<string> Wrap(string text, bool wrap)
+        private static List<string> Wrap(string text)
         {
             List<string> parts = new List<string>();
             while (TextWidth(text) > LineWidth)
             {
                 int index = PrinterShift.SubIndex(text, LineWidth);
                 parts.Add(text.Substring(0, index));
-                if (!wrap)
-                {
-                    return parts;
-                }
                 text = text.Substring(index);
             }
             parts.Add(text);
@@ -424,6 +420,14 @@ namespace PosPrint
                 return PrintLine.StringAlign.Right;
             }
             return PrintLine.StringAlign.Left;
+        }
+
+        /// <summary>
+        /// The change a split payment gives back is booked as a row of sellWay "D"; it is no payment.
+        /// </summary>
+        private static bool IsChange(PosBillPayInfo pay)
+        {
+            return pay.sellWay == "D";
         }
 
         private static bool IsYes(string flag)
