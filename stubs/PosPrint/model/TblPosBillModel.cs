@@ -1,3 +1,5 @@
+// STAND-IN for PosPrint.model.TblPosBillModel of the receipt printing library PosPrint, which is
+// not in the repository: the JSON that PrintSetting.Print reads.
 using System.Collections.Generic;
 
 namespace PosPrint.model

@@ -1,3 +1,5 @@
+// STAND-IN for PosPrint.model.PosBillModel of the receipt printing library PosPrint, which is not
+// in the repository: the bill's printable values that PrintSetting.Print lays out.
 using System.Collections.Generic;
 
 namespace PosPrint.model

@@ -1,3 +1,5 @@
+// STAND-IN for SQLiteDB of the database library DataBaseConnection, which is not in the repository:
+// the base of every Dal class, over the till's local SQLite file through System.Data.SQLite.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,5 @@
+// STAND-IN for PosPrint.model.TblPosBill of the receipt printing library PosPrint, which is not in
+// the repository: one line of the receipt template that PrintSetting.Print lays out.
 namespace PosPrint.model
 {
     /// <summary>

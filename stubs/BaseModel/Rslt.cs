@@ -1,3 +1,5 @@
+// STAND-IN for Rslt<T> of the library CL.BaseModel, which is not in the repository: the result
+// every business and data call returns.
 namespace CL.BaseModel
 {
     /// <summary>

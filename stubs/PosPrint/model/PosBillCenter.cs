@@ -1,3 +1,5 @@
+// STAND-IN for PosPrint.model.PosBillCenter of the receipt printing library PosPrint, which is not
+// in the repository: one sold item of the bill that PrintSetting.Print lays out.
 namespace PosPrint.model
 {
     /// <summary>

@@ -1,3 +1,5 @@
+// STAND-IN for PosPrint.model.PosBillPayInfo of the receipt printing library PosPrint, which is
+// not in the repository: one payment row of the bill that PrintSetting.Print lays out.
 using System;
 
 namespace PosPrint.model

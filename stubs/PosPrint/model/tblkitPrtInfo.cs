@@ -1,3 +1,5 @@
+// STAND-IN for PosPrint.model.tblkitPrtInfo of the receipt printing library PosPrint, which is not
+// in the repository: one printer that PrintSetting.Print prints on.
 namespace PosPrint.model
 {
     /// <summary>
