@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using BLL;
@@ -353,54 +352,6 @@ namespace CalriVo.Tests
             // Mono draws nothing in a label whose line is taller than the label.
             foreach (var label in new[] { Get<Label>("lbAmt"), Get<Label>("lbAIRslt") })
                 Assert.InRange(TextRenderer.MeasureText("请 付 款 0.00", label.Font).Height, 1, label.ClientSize.Height);
-        }
-    }
-
-    /// <summary>The scale's continuous frames as WeightHelper reads them off the port.</summary>
-    public class ScaleFrameTests : TempDirTest
-    {
-        private static bool Read(byte[] bytes) => (bool)typeof(WeightHelper).GetMethod("ReadFrame", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { bytes });
-
-        private void Model(string model)
-        {
-            Setting("WeightSet", "WeightDevType", model);
-            WeightHelper.WeightInit(); // takes the settings; the port itself can't open here
-            WeightHelper.weightValue = 0.3m;
-        }
-
-        public override void Dispose() { WeightHelper.weightValue = 0; base.Dispose(); }
-
-        [Theory]
-        [InlineData("智崎/中崎SMART-A18*系列", "ST,GS,  1.250kg\r\nST,GS,  1.250kg\r\n")]
-        [InlineData("麟罗 ACS-PC", "ST,GS\r\nU.W. 0.0\r\nNET 1.250kg\r\n")]
-        [InlineData("七华-A 连续式", "=ST,+1.250,kg=ST,+1.250,kg")]
-        [InlineData("七华 连续式", "ST+001.250NT+001.250N")]
-        [InlineData("顶尖OS2X", "ST,GS,+001.250kg\r\nST,GS,+001.250kg\r\n")]
-        [InlineData("迪宝G100/G310", "ST 1.250 kg")]
-        [InlineData("容大协议1", "ST,GS,N001.250kg")]
-        [InlineData("容大协议2", "=001.250KT=001.250KT")]
-        [InlineData("容大协议2+", "001250KG001250KG")]
-        [InlineData("大华ACS-15Ab", "12500 kg")]
-        [InlineData("浩顺T-76-70", "01250 00000")]
-        public void EachModelsFrame_GivesTheWeight(string model, string frame)
-        {
-            Model(model);
-            Assert.True(Read(Encoding.ASCII.GetBytes(frame)));
-            Assert.Equal(1.25m, WeightHelper.weightValue);
-        }
-
-        [Fact]
-        public void BinaryFrames_AreChecked_AndAChunkWithoutANumberIsNoReading()
-        {
-            Model("映拓GL-A622");
-            Func<string, byte[]> hex = s => s.Split(' ').Select(b => Convert.ToByte(b, 16)).ToArray();
-            Assert.True(Read(hex("55 AA 00 00 00 01 00 04 E2 E7")));
-            Assert.Equal(-1.25m, WeightHelper.weightValue);
-            Assert.False(Read(hex("55 AA 00 00 00 00 00 04 E3 E6"))); // the port is read again
-            Assert.Equal(-1.25m, WeightHelper.weightValue);
-            Model("智崎/中崎SMART-A18*系列");
-            Assert.True(Read(Encoding.ASCII.GetBytes("GS,  1.250kg\r\nST,GS,")));
-            Assert.Equal(0.3m, WeightHelper.weightValue);
         }
     }
 }

@@ -127,6 +127,7 @@ namespace Tools.Weight
 
         private static void DataReceviedHandler(object sender, SerialDataReceivedEventArgs e)
         {
+            string hexString = "";
             try
             {
                 // Runs on the SerialPort event thread. It reopens the shared port if it was
@@ -141,14 +142,179 @@ namespace Tools.Weight
                     // The 300 ms wait lets the rest of the frame arrive, so one Read call usually
                     // gets a complete message.
                     Thread.Sleep(300);
+                    string dev = WeightDevType;
                     int bytesLength = serialPort1.BytesToRead;
                     byte[] bytes = new byte[bytesLength];
                     serialPort1.Read(bytes, 0, bytesLength);
 
-                    if (!ReadFrame(bytes))
+                    // This model sends a binary frame. Its first 10 bytes are turned into
+                    // space-separated two-digit hex, e.g. "55 AA ... " with a trailing space.
+                    if (dev == "映拓GL-A622")
                     {
-                        // A 映拓 frame that fails its checksum: the port is read again.
-                        DataReceviedHandler(sender, e);
+                        var builder = new StringBuilder();
+                        int count = 0;
+                        foreach (var item in bytes)
+                        {
+                            var hex = item.ToString("X2"); //通过ToString("X2")方法来实现开头补0
+                            builder.Append((hex.Length == 1 ? "0" + hex : hex) + " ");
+                            count++;
+                            if (10 == count)
+                            {
+                                break;
+                            }
+                        }
+                        hexString = builder.ToString();
+                    }
+                    else
+                    {
+                        // The other models send ASCII text, which is decoded as-is.
+                        hexString = Encoding.ASCII.GetString(bytes);
+                    }
+                    string srcString = hexString;
+                    // The reading starts as "0" and is replaced by whichever model branch matches.
+                    string qdtad = "0";
+
+                    //根据型号处理取出结果
+                    if (dev == "智崎/中崎SMART-A18*系列")
+                    {
+                        // This keeps the text after the first "kg", so the buffer must contain at
+                        // least two "kg"-delimited segments or an out-of-range exception ends the
+                        // attempt.
+                        srcString = srcString.Split(new string[] { "kg" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        qdtad = r.Match(srcString).Value;
+                    }
+                    else if (dev == "麟罗 ACS-PC")
+                    {
+                        // Text split on CRLF; if it has no line breaks, it is re-split on "U" and
+                        // the third segment is used.
+                        var srcSplit = srcString.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (srcSplit.Length == 1)
+                        {
+                            srcSplit = srcString.Split(new string[] { "S" }, StringSplitOptions.RemoveEmptyEntries);
+                            if (srcSplit.Length != 0)
+                            {
+                                srcSplit = srcString.Split(new string[] { "U" }, StringSplitOptions.RemoveEmptyEntries);
+                            }
+                        }
+                        srcString = srcSplit[2];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        qdtad = r.Match(srcString).Value;
+                    }
+                    else if (dev == "七华-A 连续式")
+                    {
+                        // The weight is the second comma-separated field after the first "=".
+                        srcString = srcString.Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                        srcString = srcString.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries)[1];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        qdtad = r.Match(srcString).Value;
+                    }
+                    else if (dev == "七华 连续式")
+                    {
+                        // The weight lies between the first "+" and the next "N".
+                        srcString = srcString.Split(new string[] { "+" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                        srcString = srcString.Split(new string[] { "N" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        qdtad = r.Match(srcString).Value;
+                    }
+                    else if (dev == "顶尖OS2X")
+                    {
+                        srcString = srcString.Split(new string[] { "S" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        qdtad = r.Match(srcString).Value;
+                    }
+                    else if (dev == "迪宝G100/G310")
+                    {
+                        // The second space-separated token is used as-is, without a regex filter.
+                        srcString = srcString.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)[1];
+                        qdtad = srcString;
+                    }
+                    else if (dev == "容大" || dev == "容大协议1")
+                    {
+                        // Tries splitting on "N" first; if there is no "N", it falls back to a
+                        // case-insensitive "kg" split and takes the second part.
+                        string[] srcSSplit = srcString.Split(new string[] { "N" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (srcSSplit.Length == 1)
+                        {
+                            srcSSplit = srcString.ToLower().Split(new string[] { "kg" }, StringSplitOptions.RemoveEmptyEntries);
+                        }
+                        srcString = srcSSplit[1];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        qdtad = r.Match(srcString).Value;
+                    }
+                    else if (dev == "容大协议2")
+                    {
+                        srcString = srcString.Split(new string[] { "KT" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        qdtad = r.Match(srcString).Value;
+                    }
+                    else if (dev == "容大Y2机器" || dev == "容大协议2+")
+                    {
+                        // The digits carry no decimal point, so one is inserted after the first
+                        // three digits, e.g. "001250" -> 1.25; fewer than three digits throws.
+                        srcString = srcString.Split(new string[] { "K" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        string result = r.Match(srcString).Value;
+                        qdtad = decimal.Parse(result.Substring(0, 3) + "." + result.Substring(3)).ToString();
+                    }
+                    else if (dev == "大华ACS-15Ab")
+                    {
+                        // One integer digit is assumed, e.g. "12345" -> 1.2345.
+                        srcString = srcString.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)[0];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        string result = r.Match(srcString).Value;
+                        qdtad = decimal.Parse(result.Substring(0, 1) + "." + result.Substring(1)).ToString();
+                    }
+                    else if (dev == "浩顺T-76-70")
+                    {
+                        // If the first token is 4 characters long, one integer digit is assumed;
+                        // otherwise two, e.g. "0123" -> 0.123 and "12345" -> 12.345.
+                        var srcS = srcString.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                        srcString = string.IsNullOrEmpty(srcS[0]) ? srcS[1] : srcS[0];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        string result = r.Match(srcString).Value;
+                        int intDigits = string.IsNullOrEmpty(srcS[0]) || srcS[0].Length == 4 ? 1 : 2;
+                        qdtad = decimal.Parse(result.Substring(0, intDigits) + "." + result.Substring(intDigits)).ToString();
+                    }
+                    else if (dev == "映拓GL-A622")
+                    {
+                        var srcS = srcString.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                        // The trailing space is stripped before the checksum test. A frame that
+                        // fails the test starts the handler again recursively, which re-reads the
+                        // port.
+                        if (!WeightReader.checkSum(srcString.Substring(0, hexString.Length - 1)))
+                        {
+                            DataReceviedHandler(sender, e);
+                            return;
+                        }
+                        // Bytes 6 to 8 form a 24-bit hex gram count divided by 1000 to give kg,
+                        // e.g. "00 04 D2" = 1234 -> 1.234. A nonzero byte 5 with a 55 AA header
+                        // marks the value negative.
+                        string demical = ((srcS[5] != "00" && srcS[0] == "55" && srcS[1] == "AA") ? "-" : "") + (Convert.ToDecimal(Convert.ToInt32(srcS[6] + srcS[7] + srcS[8], 16)) / 1000).ToString();
+                        qdtad = demical;
+                    }
+                    else
+                    {
+                        srcString = srcString.Split(new string[] { "kg" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                        Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
+                        qdtad = r.Match(srcString).Value;
+                    }
+                    //系数
+                    decimal value = qdtad.ConvertToDecimal(1);
+                    if (WeightDevSPValue > 0)
+                    {
+                        value = qdtad.ConvertToDecimal(1) * WeightDevSPValue;
+                    }
+                    // WtDevRoundOp is a numeric format string (for example "0.00"), so rounding
+                    // follows decimal.ToString behaviour and the result is parsed back.
+                    if (!WtDevRoundOp.IsNullOrEmpty())
+                    {
+                        //保留小数位数
+                        value = value.ToString(WtDevRoundOp).ConvertToDecimal(1);
+                    }
+                    if (weightValue != value)
+                    {
+                        weightValue = value;
                     }
                 }
             }
@@ -158,193 +324,6 @@ namespace Tools.Weight
                 // and weightValue keeps its previous value.
                 _DebugLog.Insert("称重失败catch:" + ex.Message);
             }
-        }
-
-        /// <summary>
-        /// Reads one chunk of what the scale sent (the bytes of one DataReceived) by the scale
-        /// model's frame format into weightValue. False when a 映拓 frame fails its checksum;
-        /// a frame that cannot be parsed throws.
-        /// </summary>
-        private static bool ReadFrame(byte[] bytes)
-        {
-            string hexString = "";
-            string dev = WeightDevType;
-
-            // This model sends a binary frame. Its first 10 bytes are turned into
-            // space-separated two-digit hex, e.g. "55 AA ... " with a trailing space.
-            if (dev == "映拓GL-A622")
-            {
-                var builder = new StringBuilder();
-                int count = 0;
-                foreach (var item in bytes)
-                {
-                    var hex = item.ToString("X2"); //通过ToString("X2")方法来实现开头补0
-                    builder.Append((hex.Length == 1 ? "0" + hex : hex) + " ");
-                    count++;
-                    if (10 == count)
-                    {
-                        break;
-                    }
-                }
-                hexString = builder.ToString();
-            }
-            else
-            {
-                // The other models send ASCII text, which is decoded as-is.
-                hexString = Encoding.ASCII.GetString(bytes);
-            }
-            string srcString = hexString;
-            // The reading starts as "0" and is replaced by whichever model branch matches.
-            string qdtad = "0";
-
-            //根据型号处理取出结果
-            if (dev == "智崎/中崎SMART-A18*系列")
-            {
-                // This keeps the text after the first "kg", so the buffer must contain at
-                // least two "kg"-delimited segments or an out-of-range exception ends the
-                // attempt.
-                srcString = srcString.Split(new string[] { "kg" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                qdtad = r.Match(srcString).Value;
-            }
-            else if (dev == "麟罗 ACS-PC")
-            {
-                // Text split on CRLF; if it has no line breaks, it is re-split on "U" and
-                // the third segment is used.
-                var srcSplit = srcString.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-                if (srcSplit.Length == 1)
-                {
-                    srcSplit = srcString.Split(new string[] { "S" }, StringSplitOptions.RemoveEmptyEntries);
-                    if (srcSplit.Length != 0)
-                    {
-                        srcSplit = srcString.Split(new string[] { "U" }, StringSplitOptions.RemoveEmptyEntries);
-                    }
-                }
-                srcString = srcSplit[2];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                qdtad = r.Match(srcString).Value;
-            }
-            else if (dev == "七华-A 连续式")
-            {
-                // The weight is the second comma-separated field after the first "=".
-                srcString = srcString.Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                srcString = srcString.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries)[1];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                qdtad = r.Match(srcString).Value;
-            }
-            else if (dev == "七华 连续式")
-            {
-                // The weight lies between the first "+" and the next "N".
-                srcString = srcString.Split(new string[] { "+" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                srcString = srcString.Split(new string[] { "N" }, StringSplitOptions.RemoveEmptyEntries)[0];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                qdtad = r.Match(srcString).Value;
-            }
-            else if (dev == "顶尖OS2X")
-            {
-                srcString = srcString.Split(new string[] { "S" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                qdtad = r.Match(srcString).Value;
-            }
-            else if (dev == "迪宝G100/G310")
-            {
-                // The second space-separated token is used as-is, without a regex filter.
-                srcString = srcString.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)[1];
-                qdtad = srcString;
-            }
-            else if (dev == "容大" || dev == "容大协议1")
-            {
-                // Tries splitting on "N" first; if there is no "N", it falls back to a
-                // case-insensitive "kg" split and takes the second part.
-                string[] srcSSplit = srcString.Split(new string[] { "N" }, StringSplitOptions.RemoveEmptyEntries);
-                if (srcSSplit.Length == 1)
-                {
-                    srcSSplit = srcString.ToLower().Split(new string[] { "kg" }, StringSplitOptions.RemoveEmptyEntries);
-                }
-                srcString = srcSSplit[1];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                qdtad = r.Match(srcString).Value;
-            }
-            else if (dev == "容大协议2")
-            {
-                srcString = srcString.Split(new string[] { "KT" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                qdtad = r.Match(srcString).Value;
-            }
-            else if (dev == "容大Y2机器" || dev == "容大协议2+")
-            {
-                // The digits carry no decimal point, so one is inserted after the first
-                // three digits, e.g. "001250" -> 1.25; fewer than three digits throws.
-                srcString = srcString.Split(new string[] { "K" }, StringSplitOptions.RemoveEmptyEntries)[0];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                string result = r.Match(srcString).Value;
-                qdtad = decimal.Parse(result.Substring(0, 3) + "." + result.Substring(3)).ToString();
-            }
-            else if (dev == "大华ACS-15Ab")
-            {
-                // One integer digit is assumed, e.g. "12345" -> 1.2345.
-                srcString = srcString.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)[0];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                string result = r.Match(srcString).Value;
-                qdtad = decimal.Parse(result.Substring(0, 1) + "." + result.Substring(1)).ToString();
-            }
-            else if (dev == "浩顺T-76-70")
-            {
-                // If the first token is 4 characters long, one integer digit is assumed;
-                // otherwise two, e.g. "0123" -> 0.123 and "12345" -> 12.345.
-                var srcS = srcString.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                srcString = string.IsNullOrEmpty(srcS[0]) ? srcS[1] : srcS[0];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                string result = r.Match(srcString).Value;
-                int intDigits = string.IsNullOrEmpty(srcS[0]) || srcS[0].Length == 4 ? 1 : 2;
-                qdtad = decimal.Parse(result.Substring(0, intDigits) + "." + result.Substring(intDigits)).ToString();
-            }
-            else if (dev == "映拓GL-A622")
-            {
-                var srcS = srcString.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                // The trailing space is stripped before the checksum test. A frame that
-                // fails the test is not read; the handler reads the port again.
-                if (!WeightReader.checkSum(srcString.Substring(0, hexString.Length - 1)))
-                {
-                    return false;
-                }
-                // Bytes 6 to 8 form a 24-bit hex gram count divided by 1000 to give kg,
-                // e.g. "00 04 D2" = 1234 -> 1.234. A nonzero byte 5 with a 55 AA header
-                // marks the value negative.
-                string demical = ((srcS[5] != "00" && srcS[0] == "55" && srcS[1] == "AA") ? "-" : "") + (Convert.ToDecimal(Convert.ToInt32(srcS[6] + srcS[7] + srcS[8], 16)) / 1000).ToString();
-                qdtad = demical;
-            }
-            else
-            {
-                srcString = srcString.Split(new string[] { "kg" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
-                qdtad = r.Match(srcString).Value;
-            }
-            // A chunk cut off before its number (e.g. "...kg\r\nST,GS,") is no reading: the last
-            // weight stays, as after a parse error.
-            decimal reading;
-            if (!decimal.TryParse(qdtad, out reading))
-            {
-                return true;
-            }
-            //系数
-            decimal value = qdtad.ConvertToDecimal(1);
-            if (WeightDevSPValue > 0)
-            {
-                value = qdtad.ConvertToDecimal(1) * WeightDevSPValue;
-            }
-            // WtDevRoundOp is a numeric format string (for example "0.00"), so rounding
-            // follows decimal.ToString behaviour and the result is parsed back.
-            if (!WtDevRoundOp.IsNullOrEmpty())
-            {
-                //保留小数位数
-                value = value.ToString(WtDevRoundOp).ConvertToDecimal(1);
-            }
-            if (weightValue != value)
-            {
-                weightValue = value;
-            }
-            return true;
         }
 
         /// <summary>
