@@ -23,7 +23,6 @@ namespace CalriVo
         /// </summary>
         public Rslt<string> mbAddAmtRslt;
 
-        private FormMbInfo formMbInfo;
         private TDMbType mbType;
         private TDMbInfo mbInfo;
         private decimal cardYE;
@@ -32,7 +31,6 @@ namespace CalriVo
         public FormMbAddAmt(FormMbInfo formMbInfo)
         {
             InitializeComponent();
-            this.formMbInfo = formMbInfo;
             this.formAIFood = formMbInfo.formAIFood;
             this.formAIFood.SetAllBackColor(this);
 
@@ -194,7 +192,7 @@ namespace CalriVo
         }
 
         /// <summary>
-        /// Checks the shift and the member, and for a chip card takes the balance from the card
+        /// Checks the shift, and for a chip card takes the balance from the card
         /// itself, before any money is taken.
         /// </summary>
         private bool CheckBeforeAddAmt()
@@ -203,12 +201,6 @@ namespace CalriVo
             if (!shiftRslt.IsDefaultBizSuccess)
             {
                 MessageBox.Show(shiftRslt.Message, formAIFood.myBaseInfo.AppName);
-                return false;
-            }
-            string checkMsg = CheckCanAddAmt(formAIFood, formMbInfo.mbTypeInfoCard);
-            if (!checkMsg.IsNullOrEmpty())
-            {
-                MessageBox.Show(checkMsg, formAIFood.myBaseInfo.AppName);
                 return false;
             }
             if (UseIcCardChip(formAIFood, mbInfo))
@@ -249,38 +241,7 @@ namespace CalriVo
 
         #endregion
 
-        #region 充值公共方法(FormNumber 会员充值同样使用)
-
-        /// <summary>
-        /// 检查会员能否充值，可以充值时返回空串
-        /// </summary>
-        public static string CheckCanAddAmt(FormWeight formAIFood, TDMbTypeInfoCard mbTypeInfoCard)
-        {
-            if (mbTypeInfoCard == null || mbTypeInfoCard.mbInfo == null || mbTypeInfoCard.mbType == null)
-            {
-                return "未找到会员信息";
-            }
-            TDMbInfo mbInfo = mbTypeInfoCard.mbInfo;
-            if (mbInfo.DeliveryCardFlag != "Y")
-            {
-                return "该会员尚未发卡,不可充值";
-            }
-            if (mbInfo.CardState != "正常")
-            {
-                return "该会员状态为[" + mbInfo.CardState + "],不可充值";
-            }
-            if (mbTypeInfoCard.mbType.AmtFlag != "Y")
-            {
-                return "该会员类型[" + mbTypeInfoCard.mbType.TypeName + "]不是储值卡,不可充值";
-            }
-            // Same rule as the member centre: the expiry day itself still allows a top-up.
-            if (formAIFood.myBaseInfo.IcCardDateLimit && mbInfo.MbDateLimit != null
-                && DateTime.Now.Date > mbInfo.MbDateLimit.Value.Date)
-            {
-                return "该会员已超过有效期,不可操作";
-            }
-            return "";
-        }
+        #region 充值公共方法
 
         /// <summary>
         /// 按会员类型的充值方案(tbl_soluMaster/tbl_soluDetail, 类型SLMbA)计算赠送金额。

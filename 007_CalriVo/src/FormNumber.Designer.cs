@@ -48,7 +48,6 @@ namespace CalriVo
             this.btnNum_00 = new System.Windows.Forms.Button();
             this.btnNum_Point = new System.Windows.Forms.Button();
             this.btnNum_Ok = new System.Windows.Forms.Button();
-            this.btnScanPay = new System.Windows.Forms.Button();
             this.panelKeyBox.SuspendLayout();
             this.SuspendLayout();
             //
@@ -334,27 +333,14 @@ namespace CalriVo
             this.btnNum_Ok.UseVisualStyleBackColor = false;
             this.btnNum_Ok.Click += new System.EventHandler(this.KeyBoxButtonClick);
             //
-            // btnScanPay
-            //
-            this.btnScanPay.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnScanPay.Location = new System.Drawing.Point(12, 502);
-            this.btnScanPay.Margin = new System.Windows.Forms.Padding(4);
-            this.btnScanPay.Name = "btnScanPay";
-            this.btnScanPay.Size = new System.Drawing.Size(396, 64);
-            this.btnScanPay.TabIndex = 20;
-            this.btnScanPay.Text = "扫码充值";
-            this.btnScanPay.UseVisualStyleBackColor = true;
-            this.btnScanPay.Click += new System.EventHandler(this.BtnScanPay_Click);
-            //
             // FormNumber
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.CancelButton = this.btnNum_Cal;
-            this.ClientSize = new System.Drawing.Size(420, 612);
+            this.ClientSize = new System.Drawing.Size(420, 502);
             this.ControlBox = false;
-            this.Controls.Add(this.btnScanPay);
             this.Controls.Add(this.panelKeyBox);
             this.Controls.Add(this.tbNumber);
             this.Controls.Add(this.lbInfo);
@@ -393,6 +379,5 @@ namespace CalriVo
         private System.Windows.Forms.Button btnNum_00;
         private System.Windows.Forms.Button btnNum_Point;
         private System.Windows.Forms.Button btnNum_Ok;
-        private System.Windows.Forms.Button btnScanPay;
     }
 }

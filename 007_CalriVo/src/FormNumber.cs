@@ -1,6 +1,4 @@
 using CL.BaseModel;
-using JalriTia.Extension;
-using Models.HuiYuan;
 using Models.LanveRex;
 using System;
 using System.Windows.Forms;
@@ -105,8 +103,7 @@ namespace CalriVo
         }
 
         /// <summary>
-        /// 主界面：开班借零(OpenShift)、交班实点现金(CloseShift)、修改第 index 行商品数量(SetSaleQty)、
-        /// 会员充值(MbAddAmt)
+        /// 主界面：开班借零(OpenShift)、交班实点现金(CloseShift)、修改第 index 行商品数量(SetSaleQty)
         /// </summary>
         public FormNumber(FormWeight formAIFood, FormNumberType formType, TDFoodInfo foodInfo, int index)
         {
@@ -134,11 +131,6 @@ namespace CalriVo
                     lbInfo.Text = foodInfo.FoodName + "\r\n单价: " + foodInfo.SalePrice.ToString("0.00");
                     tbNumber.Text = foodInfo.SaleQty.ToString("0.###");
                     break;
-                case FormNumberType.MbAddAmt:
-                    lbTitle.Text = "会员充值-请输入充值金额";
-                    lbInfo.Text = "输入金额后选择付款方式,再读会员卡";
-                    btnNum_Ok.Text = "现金";
-                    break;
                 default:
                     throw new ArgumentException("主界面不支持此输入类型:" + formType, "formType");
             }
@@ -147,12 +139,6 @@ namespace CalriVo
         private void FormNumber_Load(object sender, EventArgs e)
         {
             this.Text = formAIFood.myBaseInfo.AppName;
-            if (formType != FormNumberType.MbAddAmt)
-            {
-                // The scan button only serves the member top-up.
-                btnScanPay.Hide();
-                this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, btnScanPay.Top);
-            }
             this.ActiveControl = tbNumber;
             tbNumber.SelectAll();
         }
@@ -182,7 +168,7 @@ namespace CalriVo
             if (e.KeyCode == Keys.Enter)
             {
                 e.SuppressKeyPress = true;
-                DoEnter(false);
+                DoEnter();
             }
         }
 
@@ -195,7 +181,7 @@ namespace CalriVo
             switch (btn.Name)
             {
                 case "btnNum_Ok":
-                    DoEnter(false);
+                    DoEnter();
                     return;
                 case "btnNum_Cal":
                     Close();
@@ -244,15 +230,10 @@ namespace CalriVo
 
         #endregion
 
-        private void BtnScanPay_Click(object sender, EventArgs e)
-        {
-            DoEnter(true);
-        }
-
         /// <summary>
-        /// 确定：检查输入并写回调用窗体。scanPay 只用于会员充值(扫码付款)。
+        /// 确定：检查输入并写回调用窗体。
         /// </summary>
-        private void DoEnter(bool scanPay)
+        private void DoEnter()
         {
             decimal number;
             if (!decimal.TryParse(tbNumber.Text.Trim(), out number) || number < 0)
@@ -324,18 +305,6 @@ namespace CalriVo
                     foodInfo.SaleQty = number;
                     formAIFood.ShouDongEditFoodQty(foodInfo, foodIndex);
                     break;
-
-                case FormNumberType.MbAddAmt:
-                    if (number == 0)
-                    {
-                        ShowMessage("充值金额不能为0");
-                        return;
-                    }
-                    if (!DoMbAddAmt(number, scanPay))
-                    {
-                        return;
-                    }
-                    break;
             }
             this.DialogResult = DialogResult.OK;
             Close();
@@ -347,150 +316,5 @@ namespace CalriVo
             tbNumber.Focus();
             tbNumber.SelectAll();
         }
-
-        #region 会员充值
-
-        /// <summary>
-        /// 读卡、查会员、按方案算赠送，再现金或扫码充值。返回 true 表示充值成功。
-        /// </summary>
-        private bool DoMbAddAmt(decimal payAmt, bool scanPay)
-        {
-            if (formAIFood.myBaseInfo.IcCard_Using == "0")
-            {
-                ShowMessage("尚未开通会员功能");
-                return false;
-            }
-            var shiftRslt = formAIFood.CheckShift();
-            if (!shiftRslt.IsDefaultBizSuccess)
-            {
-                ShowMessage(shiftRslt.Message);
-                return false;
-            }
-            if (!Tools.http.WebConnectHelper.IsOnLine())
-            {
-                ShowMessage("您的电脑处于断网状态,无法查询会员!");
-                return false;
-            }
-
-            // 读卡号
-            CardID = "";
-            if (formAIFood.myBaseInfo.IcCard_Using == "2" && !formAIFood.myBaseInfo.SPC_IcCardAsMagcard)
-            {
-                Rslt<string> idRslt = ReadIcCardID();
-                if (!idRslt.IsDefaultBizSuccess)
-                {
-                    ShowMessage(idRslt.Message);
-                    return false;
-                }
-                CardID = idRslt.Data;
-            }
-            else
-            {
-                FormOneText formOneText = new FormOneText(this, FormOneTextType.ReadCardID);
-                formOneText.ShowDialog(this);
-                formOneText.Dispose();
-            }
-            if (CardID.IsNullOrEmpty())
-            {
-                return false;
-            }
-
-            // 查会员
-            Models.APIRslt<TDMbTypeInfoCard> mbRslt = new BLL.HuiYuan.ActMbInfo().GetOneMbInfo(CardID, "", "application/json");
-            if (!mbRslt.isSucceed)
-            {
-                ShowMessage(mbRslt.message);
-                return false;
-            }
-            TDMbTypeInfoCard mbTypeInfoCard = mbRslt.entity;
-            string checkMsg = FormMbAddAmt.CheckCanAddAmt(formAIFood, mbTypeInfoCard);
-            if (!checkMsg.IsNullOrEmpty())
-            {
-                ShowMessage(checkMsg);
-                return false;
-            }
-            TDMbType mbType = mbTypeInfoCard.mbType;
-            TDMbInfo mbInfo = mbTypeInfoCard.mbInfo;
-            TDMbCard mbCard = mbTypeInfoCard.mbCard;
-            decimal cardYE = (mbCard == null || mbCard.CardCurrAmt == null) ? 0M : mbCard.CardCurrAmt.Value;
-            decimal cardScore = (mbCard == null || mbCard.CardCurrScore == null) ? 0M : mbCard.CardCurrScore.Value;
-            if (FormMbAddAmt.UseIcCardChip(formAIFood, mbInfo))
-            {
-                Rslt<decimal> yeRslt = FormMbAddAmt.ReadIcCardYE(formAIFood, mbInfo.MbCardNo);
-                if (!yeRslt.IsDefaultBizSuccess)
-                {
-                    ShowMessage(yeRslt.Message);
-                    return false;
-                }
-                cardYE = yeRslt.Data;
-            }
-
-            decimal giveAmt = FormMbAddAmt.GetGiveAmt(mbType, payAmt);
-            decimal addAmt = payAmt + giveAmt;
-            if (MessageBox.Show("会员: " + mbInfo.MbName + "(" + mbInfo.MbNo + ")"
-                + "\r\n卡内余额: " + cardYE.ToString("0.00")
-                + "\r\n充值金额: " + payAmt.ToString("0.00")
-                + "\r\n赠送金额: " + giveAmt.ToString("0.00")
-                + "\r\n到账金额: " + addAmt.ToString("0.00")
-                + "\r\n\r\n确定" + (scanPay ? "扫码" : "现金") + "充值吗?",
-                formAIFood.myBaseInfo.AppName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
-            {
-                return false;
-            }
-
-            mbAddAmtRslt = null;
-            if (scanPay)
-            {
-                FormOneText formOneText = new FormOneText(this, FormOneTextType.MobilePayForMbAmtAdd, mbType, mbInfo, payAmt, addAmt, cardYE, cardScore);
-                formOneText.ShowDialog(this);
-                formOneText.Dispose();
-            }
-            else
-            {
-                FormLoading formLoading = new FormLoading(this, formAIFood, mbType, mbInfo, payAmt, addAmt, "A", cardYE, cardScore, "", FormLoading.WorkMode.MbCardAdd);
-                formLoading.ShowDialog(this);
-                formLoading.Dispose();
-            }
-
-            // null: cancelled before anything was charged or credited.
-            if (mbAddAmtRslt == null)
-            {
-                return false;
-            }
-            if (!mbAddAmtRslt.IsDefaultBizSuccess)
-            {
-                ShowMessage("充值失败:\r\n" + mbAddAmtRslt.Message);
-                return false;
-            }
-            return true;
-        }
-
-        private Rslt<string> ReadIcCardID()
-        {
-            try
-            {
-                Rslt<bool> rsltConnect = IcCardHelper.Connect();
-                if (!rsltConnect.Data)
-                {
-                    return new Rslt<string>().BizErrorRslt(rsltConnect.Message, null);
-                }
-                rsltConnect = IcCardHelper.SearchCard();
-                if (!rsltConnect.Data)
-                {
-                    return new Rslt<string>().BizErrorRslt(rsltConnect.Message, null);
-                }
-                return IcCardHelper.ReadCardID(formAIFood.myBaseInfo.IcCardPrivateKey);
-            }
-            catch (Exception ex)
-            {
-                return new Rslt<string>().BizErrorRslt(ex.Message, null);
-            }
-            finally
-            {
-                IcCardHelper.CloseConnect();
-            }
-        }
-
-        #endregion
     }
 }

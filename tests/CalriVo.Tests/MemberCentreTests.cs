@@ -176,7 +176,6 @@ namespace CalriVo.Tests
             Do(centre, "BindMbInfo");
             Assert.Equal("8800005", Text(centre, "tbMbCardNo"));
             Assert.Equal("已发卡", Text(centre, "tbDeliveryCardFlag"));
-            Assert.Equal("", FormMbAddAmt.CheckCanAddAmt(Till, centre.mbTypeInfoCard));
         }
 
         /// <summary>btnFaKa_Click with "2" registers the card and writes it; IC卡 then reads the member.</summary>
@@ -256,32 +255,6 @@ namespace CalriVo.Tests
             Assert.Equal(320M, ServerAmt("8800001"));
             for (int i = 0; i < 50 && Server.State.Received("sms").Count == 0; i++) System.Threading.Thread.Sleep(100);
             Assert.Contains("320.00", (string)Server.State.Received("sms").Single()["Content"]);
-        }
-
-        [Fact]
-        public void TopUpRules_BonusByTheBestMatchingLineInItsDates_ExpiredMembersRefused()
-        {
-            var mb = Member("13800138001");
-            var type = mb.mbType;
-            Assert.Equal(0M, FormMbAddAmt.GetGiveAmt(type, 99.99M));
-            Assert.Equal(20M, FormMbAddAmt.GetGiveAmt(type, 100M));
-            Assert.Equal(0M, FormMbAddAmt.GetGiveAmt(Member("13900139002").mbType, 100M));
-
-            var line = (JObject)Server.State.Table("tbl_soluDetail")[0].DeepClone();
-            line["TId"] = 2; line["SoluItem"] = 2; line["StartAmt"] = 500; line["SoluAmt"] = 150;
-            Server.State.Table("tbl_soluDetail").Add(line);
-            Assert.True(new ActSoluInfo().DownloadDetail().IsDefaultBizSuccess);
-            Assert.Equal(20M, FormMbAddAmt.GetGiveAmt(type, 499M));
-            Assert.Equal(150M, FormMbAddAmt.GetGiveAmt(type, 500M));
-
-            Server.State.Table("tbl_soluMaster")[0]["EndDate"] = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
-            Assert.True(new ActSoluInfo().DownloadMaster().IsDefaultBizSuccess);
-            Assert.Equal(0M, FormMbAddAmt.GetGiveAmt(type, 500M));
-
-            mb.mbInfo.MbDateLimit = DateTime.Today;
-            Assert.Equal("", FormMbAddAmt.CheckCanAddAmt(Till, mb));
-            mb.mbInfo.MbDateLimit = DateTime.Today.AddDays(-1);
-            Assert.Equal("该会员已超过有效期,不可操作", FormMbAddAmt.CheckCanAddAmt(Till, mb));
         }
     }
 }

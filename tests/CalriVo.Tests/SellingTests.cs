@@ -108,7 +108,7 @@ namespace CalriVo.Tests
             // 时价海鲜: FormNumber asks the price and hands the food back to the picker.
             var price = new FormNumber(pick, FormNumberType.ChangeFoodAndSalePrice, Food("1004"));
             F<TextBox>(price, "tbNumber").Text = "66.5";
-            Do(price, "DoEnter", false);
+            Do(price, "DoEnter");
             Till.DoChangeItem(pick.changeFood);
             Assert.Equal("98.30", Due);
         }
@@ -120,7 +120,7 @@ namespace CalriVo.Tests
             Scan("6901234567892", "6903456789014");
             var qty = new FormNumber(Till, FormNumberType.SetSaleQty, Lines[1], 1);
             F<TextBox>(qty, "tbNumber").Text = "3";
-            Do(qty, "DoEnter", false);
+            Do(qty, "DoEnter");
             Assert.Equal(25.5m, Lines[1].SaleAmt);
             Select(1);
             Click("BtnOrderJia_Click");

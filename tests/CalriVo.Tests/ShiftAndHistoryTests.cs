@@ -95,7 +95,7 @@ namespace CalriVo.Tests
             var count = new FormNumber(Till, FormNumberType.CloseShift, null, -1);
             count.Show();
             F<TextBox>(count, "tbNumber").Text = "101.5";
-            Do(count, "DoEnter", false);
+            Do(count, "DoEnter");
             Assert.Equal(101.5m, Till.RealRmbAmt);
 
             Setting("SysSet", "PrinterName", "NoSuchPrinter");
