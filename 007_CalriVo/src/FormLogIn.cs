@@ -96,7 +96,7 @@ namespace CalriVo
         /// <summary>
         /// 用户名称取本地用户表，没有时用用户编号
         /// </summary>
-        private static string GetUserName(string userID)
+        internal static string GetUserName(string userID)
         {
             var userRslt = new ActUsers().GetUserList(userID);
             if (userRslt.IsDefaultBizSuccess && userRslt.Data != null && userRslt.Data.Count > 0

@@ -1,5 +1,4 @@
 using BLL.QianTai;
-using BLL.Sys;
 using CL.BaseModel;
 using System;
 using System.Windows.Forms;
@@ -92,7 +91,7 @@ namespace CalriVo
             // BindPosDef stored the account, store and POS number and set the login token and user,
             // so the main window reads them again.
             formDownLoad.formAIFood.myBaseInfo = new MyBaseInfo();
-            TDConfig.LoginUserName = GetUserName(userID);
+            TDConfig.LoginUserName = FormLogIn.GetUserName(userID);
             isBinded = true;
             this.DialogResult = DialogResult.OK;
             Close();
@@ -107,20 +106,6 @@ namespace CalriVo
                 return false;
             }
             return true;
-        }
-
-        /// <summary>
-        /// 用户名称取本地用户表，没有时用用户编号
-        /// </summary>
-        private static string GetUserName(string userID)
-        {
-            var userRslt = new ActUsers().GetUserList(userID);
-            if (userRslt.IsDefaultBizSuccess && userRslt.Data != null && userRslt.Data.Count > 0
-                && !string.IsNullOrEmpty(userRslt.Data[0].UserName))
-            {
-                return userRslt.Data[0].UserName;
-            }
-            return userID;
         }
 
         /// <summary>
