@@ -220,26 +220,11 @@ namespace CalriVo
             iniFile.IniWriteValue("SysSet", "GuestDisplayComBtl", guestDisplayComBtl);
 
             // 电子秤在本窗体关闭后由 btnSysSet_Click(WeightAutoInit) 按新设置打开；顾客显示屏在这里重新打开
-            if (guestDisplayChanged)
+            string custDisplayerErr = guestDisplayChanged ? formAIFood.OpenCustDisplayerPort() : "";
+            if (!custDisplayerErr.IsNullOrEmpty())
             {
-                formAIFood.ClosetCustDisplayerPort();
-                formAIFood.custDisplayerPort = null;
-                if (!guestDisplayComPort.IsNullOrEmpty())
-                {
-                    try
-                    {
-                        var custDisplayerPort = new SerialPort(guestDisplayComPort, guestDisplayComBtl.ConvertToInt(9600));
-                        custDisplayerPort.Open();
-                        GuestDisplaysHelper.InitDisplay(custDisplayerPort);
-                        formAIFood.custDisplayerPort = custDisplayerPort;
-                    }
-                    catch (Exception ex)
-                    {
-                        _ErrorLog.Insert("打开客显端口出错\r\n" + ex.Message);
-                        MessageBox.Show("已保存,但顾客显示屏端口打开失败:\r\n" + ex.Message, formAIFood.myBaseInfo.AppName);
-                        return;
-                    }
-                }
+                MessageBox.Show("已保存,但顾客显示屏端口打开失败:\r\n" + custDisplayerErr, formAIFood.myBaseInfo.AppName);
+                return;
             }
 
             MessageBox.Show("保存成功", formAIFood.myBaseInfo.AppName);

@@ -85,19 +85,10 @@ namespace CalriVo
             SetPrintTypeButton();
 
             //客显
-            if (!TDConfig.GuestDisplayComPort.IsNullOrEmpty())
+            string custDisplayerErr = OpenCustDisplayerPort();
+            if (!custDisplayerErr.IsNullOrEmpty())
             {
-                try
-                {
-                    custDisplayerPort = new SerialPort(TDConfig.GuestDisplayComPort, TDConfig.GuestDisplayComBtl.ConvertToInt(9600));
-                    custDisplayerPort.Open();
-                    GuestDisplaysHelper.InitDisplay(custDisplayerPort);
-                }
-                catch (Exception ex)
-                {
-                    _ErrorLog.Insert("打开客显端口出错\r\n" + ex.Message);
-                    lbErroMessage.Text = "客显端口打开失败:" + ex.Message;
-                }
+                lbErroMessage.Text = "客显端口打开失败:" + custDisplayerErr;
             }
 
             timerTime.Interval = 1000;
@@ -208,6 +199,31 @@ namespace CalriVo
             if (custDisplayerPort != null && custDisplayerPort.IsOpen)
             {
                 custDisplayerPort.Close();
+            }
+        }
+
+        /// <summary>
+        /// (Re)opens the customer display on the port and rate set; the error, logged, or "".
+        /// </summary>
+        public string OpenCustDisplayerPort()
+        {
+            ClosetCustDisplayerPort();
+            custDisplayerPort = null;
+            if (TDConfig.GuestDisplayComPort.IsNullOrEmpty())
+            {
+                return "";
+            }
+            try
+            {
+                custDisplayerPort = new SerialPort(TDConfig.GuestDisplayComPort, TDConfig.GuestDisplayComBtl.ConvertToInt(9600));
+                custDisplayerPort.Open();
+                GuestDisplaysHelper.InitDisplay(custDisplayerPort);
+                return "";
+            }
+            catch (Exception ex)
+            {
+                _ErrorLog.Insert("打开客显端口出错\r\n" + ex.Message);
+                return ex.Message;
             }
         }
 
