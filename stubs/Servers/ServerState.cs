@@ -89,17 +89,6 @@ namespace CalriVo.Stubs.Servers
         }
 
         /// <summary>
-        /// A copy of the state, for a test to look at.
-        /// </summary>
-        public JObject Snapshot()
-        {
-            lock (this)
-            {
-                return (JObject)Data.DeepClone();
-            }
-        }
-
-        /// <summary>
         /// A back-office table by name, ignoring case; null when there is no such table.
         /// </summary>
         public JArray Table(string name)
