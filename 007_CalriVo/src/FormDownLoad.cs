@@ -104,9 +104,6 @@ namespace CalriVo
         /// </summary>
         public void DoDownLoad()
         {
-            // Stopping the timer here keeps the next 200 ms tick from starting a second download
-            // thread.
-            this.myTimer.Stop();
             for (int step = this.downStep; step <= this.pgb_DownLoad.Maximum; step++)
             {
                 switch (step)
@@ -456,8 +453,8 @@ namespace CalriVo
             // within 0..Maximum or ProgressBar.Value throws ArgumentOutOfRangeException.
             this.pgb_DownLoad.Maximum = 0x17;
             
-            // Each tick starts a new worker thread running DoDownLoad. Only one is expected
-            // because DoDownLoad stops the timer as its first action.
+            // The timer is stopped here, on the UI thread, so only one worker thread runs DoDownLoad.
+            this.myTimer.Stop();
             this.fThread = new Thread(new ThreadStart(this.DoDownLoad));
             this.fThread.Start();
            
