@@ -49,14 +49,6 @@ namespace CalriVo.Tests
             Till.myBaseInfo = new MyBaseInfo();
         }
 
-        /// <summary>The shift keys OpenShift writes (it ends in a message box).</summary>
-        private void OpenShift()
-        {
-            new ActBaseInfo().UpdateOne("AccDate", DateTime.Now.ToString("yyyy-MM-dd"));
-            new ActBaseInfo().UpdateOne("ShiftNo", "01" + DateTime.Now.ToString("yyyyMMdd") + "01");
-            Till.myBaseInfo = new MyBaseInfo();
-        }
-
         /// <summary>A member without a card, added at the back office and reloaded as AddNew does.</summary>
         private static TDMbTypeInfoCard NewMember(string mbNo)
         {

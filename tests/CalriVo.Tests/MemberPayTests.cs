@@ -27,15 +27,12 @@ namespace CalriVo.Tests
     public class MemberPayTests : TillTest
     {
         private const string Key = "CV2026KEY";
-        private static readonly string FlowNo1 = "01" + DateTime.Now.ToString("yyyyMMdd") + "0001";
+        private static readonly string FlowNo1 = "01" + DateTime.Now.ToString("yyyyMMdd") + "0002"; // 0001: the float
 
         public MemberPayTests()
         {
             Setting("SysSet", "PlayPayPlease", "N");
-            // The shift keys OpenShift writes (it ends in a message box).
-            new ActBaseInfo().UpdateOne("AccDate", DateTime.Now.ToString("yyyy-MM-dd"));
-            new ActBaseInfo().UpdateOne("ShiftNo", "01" + DateTime.Now.ToString("yyyyMMdd") + "01");
-            Till.myBaseInfo = new MyBaseInfo();
+            OpenShift();
         }
 
         private string Error => Get<Label>("lbErroMessage").Text;

@@ -29,10 +29,7 @@ namespace CalriVo.Tests
         public PaymentTests()
         {
             Setting("SysSet", "PlayPayPlease", "N");
-            // The shift keys OpenShift writes (it ends in a message box).
-            new ActBaseInfo().UpdateOne("AccDate", DateTime.Now.ToString("yyyy-MM-dd"));
-            new ActBaseInfo().UpdateOne("ShiftNo", "01" + Today + "01");
-            Till.myBaseInfo = new MyBaseInfo();
+            OpenShift();
         }
 
         /// <summary>Codes read by the scanner, each ended by Enter.</summary>
@@ -102,8 +99,8 @@ namespace CalriVo.Tests
             Do(cash, "DoPay");
             Assert.Equal("支付成功,请找零", F<Label>(cash, "lbTitle").Text);
 
-            TDTranPay pay = Sale("01" + Today + "0001");
-            Assert.Equal(new object[] { "A", "A", 5.50m, 5.50m, "01" + Today + "01" }, new object[] { pay.PayWay, pay.SellWay, pay.SaleAmt, pay.PayAmt, pay.ShiftFlowNo });
+            TDTranPay pay = Sale("01" + Today + "0002");
+            Assert.Equal(new object[] { "A", "A", 5.50m, 5.50m, "01" + Today + "0001" }, new object[] { pay.PayWay, pay.SellWay, pay.SaleAmt, pay.PayAmt, pay.ShiftFlowNo });
             Assert.Equal(new[] { "6901234567892", "6902345678903" }, new ActTranPay().GetTranFlowListByFlowNo(pay.FlowNo).Data.OrderBy(f => f.ItemSeq).Select(f => f.PluNo));
             Assert.Empty(Till.orderData);
             Assert.Equal(PayType.PayEnd, Till.orderPayType);
@@ -125,7 +122,7 @@ namespace CalriVo.Tests
             var wx = CodePay("W", "134567890123456789", true);
             Assert.Equal("支付成功", F<Label>(wx, "lbMessage").Text);
             var trade = Server.State.List("trades").Single();
-            TDTranPay pay = Sale("01" + Today + "0001");
+            TDTranPay pay = Sale("01" + Today + "0002");
             Assert.Equal(new object[] { "W", 2.00m, (string)trade["OutTradeNo"] }, new object[] { pay.PayWay, pay.PayAmt, pay.OutTradeNo });
             Assert.Equal(2.00m, (decimal)trade["TotalFee"]);
             Assert.Empty(Till.orderData);
@@ -134,11 +131,11 @@ namespace CalriVo.Tests
             Call("BtnPayClick");
             var ysf = CodePay("Y", "6212345678901230000", false);
             Assert.Equal("等待用户输入密码", F<Label>(ysf, "lbMessage").Text);
-            Assert.Null(Sale("01" + Today + "0002"));
+            Assert.Null(Sale("01" + Today + "0003"));
             Assert.Single(Till.orderData);
 
             Do(ysf, "BtnCheck_Click", null, EventArgs.Empty);
-            pay = Sale("01" + Today + "0002");
+            pay = Sale("01" + Today + "0003");
             Assert.Equal(new object[] { "Y", 6.00m, (string)Server.State.List("trades")[1]["OutTradeNo"] }, new object[] { pay.PayWay, pay.PayAmt, pay.OutTradeNo });
             Assert.Empty(Till.orderData);
         }
@@ -165,7 +162,7 @@ namespace CalriVo.Tests
             grid.Rows[0].Selected = true;
             Do(check, "DoCheck");
 
-            TDTranPay pay = Sale("01" + Today + "0001");
+            TDTranPay pay = Sale("01" + Today + "0002");
             Assert.Equal(new object[] { "W", 5.50m, val.OutTradeNo }, new object[] { pay.PayWay, pay.PayAmt, pay.OutTradeNo });
             TdPayCheckFlow row = new ActPayCheckFlow().Get24HoursList().Data.Single();
             Assert.Equal(new object[] { pay.FlowNo, "核销成功", TDConfig.LoginUserID }, new object[] { row.CheckFlowNo, row.ErrMsg, row.CheckMan });
@@ -186,7 +183,7 @@ namespace CalriVo.Tests
             var printed = (List<PrintLine>)typeof(PrinterShift).GetField("printStrList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             var lines = printed.Select(l => l.Value).ToList();
             Assert.Contains(lines, l => l.Trim() == "***结账单***" && l.StartsWith(" "));
-            Assert.Contains("单号:01" + Today + "0001", lines);
+            Assert.Contains("单号:01" + Today + "0002", lines);
             Assert.Contains(lines, l => l.StartsWith("可乐330ml ") && l.EndsWith(" 1  3.50  3.50"));
             Assert.Equal(new[] { "合计:5.50", "付款:现金 5.50" }, lines.Where(l => l.StartsWith("合计") || l.StartsWith("付款")));
 
@@ -211,7 +208,7 @@ namespace CalriVo.Tests
             Till.orderData[1].SaleAmt = 0;
             Till.payAmt = 2.00m;
             Till.PayEnd("A");
-            TDTranPay pay = Sale("01" + Today + "0001");
+            TDTranPay pay = Sale("01" + Today + "0002");
             Assert.Equal(new object[] { 5.50m, 2.00m, 3.50m, 0m, 2m, 1m }, new object[] { pay.GrosalAmt, pay.SaleAmt, pay.GiveAmt, pay.DiscAmt, pay.SaleQty, pay.GiveQty });
             TDTranFlow gift = new ActTranPay().GetTranFlowListByFlowNo(pay.FlowNo).Data.Single(f => f.ItemSeq == 2);
             Assert.Equal(new object[] { "C", 3.50m, 0m, 0m, "赠送" }, new object[] { gift.SellWay, gift.UnitPrice, gift.SalePrice, gift.DiscAmt, gift.DiscStrCn });

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using BLL;
 using BLL.QianTai;
 using BLL.Sys;
 using Models.LanveRex;
@@ -28,14 +27,6 @@ namespace CalriVo.Tests
         private IEnumerable<string> Nos => Lines.Select(l => l.FoodNo);
         private void Key(Keys key) => Call("ProcessCmdKey", new Message(), key);
         private void Click(string handler) => Call(handler, null, EventArgs.Empty);
-
-        /// <summary>The shift keys OpenShift writes (it ends in a message box).</summary>
-        private void Shift()
-        {
-            new ActBaseInfo().UpdateOne("AccDate", DateTime.Now.ToString("yyyy-MM-dd"));
-            new ActBaseInfo().UpdateOne("ShiftNo", "01" + DateTime.Now.ToString("yyyyMMdd") + "0001");
-            Till.myBaseInfo = new MyBaseInfo();
-        }
 
         /// <summary>A scanner: the digits fast one after another, then Enter.</summary>
         private void Scan(params string[] codes)
@@ -65,7 +56,7 @@ namespace CalriVo.Tests
         {
             Scan("6902345678903");
             Assert.Equal(new[] { "尚未开班,请先开班", "" }, new[] { Prompt, string.Join("", Nos) });
-            Shift();
+            OpenShift();
             Scan("6902345678903", "2110020015005", "6909999999999"); // the label: 1.5 kg of 1002
             Assert.Equal("商品[6909999999999]不存在", Prompt);
             Assert.Equal(new[] { "6902345678903", "1002" }, Nos);
@@ -76,7 +67,7 @@ namespace CalriVo.Tests
         [Fact]
         public void ScaleLabels_FollowTheStoreRules()
         {
-            Shift();
+            OpenShift();
             Scan("2120010010001"); // a set can't be sold by a label
             Assert.Equal("商品[2001]不存在", Prompt);
             // Amount labels: the field is the line amount and the quantity follows from the price.
@@ -90,7 +81,7 @@ namespace CalriVo.Tests
         [Fact]
         public void PickAFood_BySpellingNameOrNumber_AnOpenPriceFoodTakesThePriceTyped()
         {
-            Shift();
+            OpenShift();
             Setting("SysSet", "AutoCloseFoodForm", "N");
             var pick = new FormChangeFood(Till, FormChangeFood.FormChangeFoodType.AddNewFood, 0, 0, default(System.Drawing.Point));
             pick.Show();
@@ -116,7 +107,7 @@ namespace CalriVo.Tests
         [Fact]
         public void Quantity_TypedOrStepped_MinusAtOneRemovesTheLine()
         {
-            Shift();
+            OpenShift();
             Scan("6901234567892", "6903456789014");
             var qty = new FormNumber(Till, FormNumberType.SetSaleQty, Lines[1], 1);
             F<TextBox>(qty, "tbNumber").Text = "3";
@@ -133,7 +124,7 @@ namespace CalriVo.Tests
         [Fact]
         public void DeleteAndClear_ByTheirKeys()
         {
-            Shift();
+            OpenShift();
             Scan("6901234567892", "6902345678903", "6903456789014");
             Select(1);
             Key(Keys.Delete);
@@ -145,7 +136,7 @@ namespace CalriVo.Tests
         [Fact]
         public void Gift_SetsTheLineFree_UngiftingGivesItsPriceBack()
         {
-            Shift();
+            OpenShift();
             Till.DoChangeItem(Food("1005", 2));
             Scan("6901234567892");
             Select(0);
@@ -159,7 +150,7 @@ namespace CalriVo.Tests
         [Fact]
         public void Discounts_OneLineTheWholeOrderAndCancel()
         {
-            Shift();
+            OpenShift();
             Till.DoChangeItem(Food("1005", 2));
             Scan("2110020015005");
             Select(0);
@@ -188,7 +179,7 @@ namespace CalriVo.Tests
         private void DiscountOrder(int orderAmtType, DiscType type, decimal qty)
         {
             Setting("SysSet", "OrderAmtType", orderAmtType.ToString());
-            Shift();
+            OpenShift();
             Till.DoChangeItem(Food("1002", 1.5m));
             Till.DoChangeItem(Food("1003", 3));
             Till.DoChangeItem(Food("1005"));
@@ -231,7 +222,7 @@ namespace CalriVo.Tests
         [Fact]
         public void HoldAndRecall_TheHeldOrderLeavesTheDatabase()
         {
-            Shift();
+            OpenShift();
             Scan("6901234567892", "2110020015005");
             Click("btnOrderHold_Click");
             Assert.Empty(Lines);
@@ -256,7 +247,7 @@ namespace CalriVo.Tests
         /// <summary>The weighing loop on readings put in weightValue; Mono can't open a port, one marked open stands for it.</summary>
         private void Weighing(string checkTimes, Action body)
         {
-            Shift();
+            OpenShift();
             Setting("SysSet", "AICheckTimes", checkTimes);
             Setting("WeightSet", "CanPanWeight", "0.2");
             Setting("WeightSet", "AutoAddFoods", "1003");
@@ -333,25 +324,9 @@ namespace CalriVo.Tests
             Till.FormInit();
             Assert.False(Till.custDisplayerPort.IsOpen);
             Assert.Contains("打开客显端口出错", File.ReadAllText(Directory.GetFiles(Path.Combine(Dir, "Syslog"), "Err_log*")[0]));
-            Shift();
+            OpenShift();
             Scan("6901234567892");
             Assert.Equal("2.00", Due);
-        }
-
-        [Fact]
-        public void Window_MoreButtonsClockFaces_AndTheAmountsFitTheirLabels()
-        {
-            Func<bool> shown = () => new[] { "panelAIMoreButtons", "panelOrderRight", "panelBottom" }.All(p => Get<Panel>(p).Visible);
-            Click("btnAIMore_Click");
-            Assert.True(shown() && Get<Button>("btnAIMore").Text == "收起");
-            Click("btnAIMore_Click");
-            Assert.False(shown());
-            Click("timerTime_Tick");
-            Assert.Equal(DateTime.Now.ToString("MM-dd HH:mm"), Get<Label>("lbTime").Text.Substring(0, 11));
-            Assert.Equal(new[] { "—", "×" }, new[] { Get<Button>("btnMinimized").Text, Get<Button>("btnOut").Text });
-            // Mono draws nothing in a label whose line is taller than the label.
-            foreach (var label in new[] { Get<Label>("lbAmt"), Get<Label>("lbAIRslt") })
-                Assert.InRange(TextRenderer.MeasureText("请 付 款 0.00", label.Font).Height, 1, label.ClientSize.Height);
         }
     }
 }

@@ -26,23 +26,12 @@ namespace CalriVo.Tests
     public class ShiftAndHistoryTests : TillTest
     {
         private static readonly string Today = DateTime.Now.ToString("yyyyMMdd");
-        private readonly string shiftNo = "01" + Today + "01";
+        private readonly string shiftNo = "01" + Today + "0001";
 
         public ShiftAndHistoryTests()
         {
             Setting("SysSet", "PlayPayPlease", "N");
-            OpenShift(shiftNo);
-        }
-
-        /// <summary>The shift keys OpenShift writes (it ends in a message box), with a float of 100.</summary>
-        private void OpenShift(string no)
-        {
-            var info = new ActBaseInfo();
-            info.UpdateOne("AccDate", DateTime.Now.ToString("yyyy-MM-dd"));
-            info.UpdateOne("ShiftNo", no);
-            info.UpdateOne("ShiftJieLing", "100");
-            info.UpdateOne("ShiftBTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-            Till.myBaseInfo = new MyBaseInfo();
+            OpenShift();
         }
 
         private void Order(params string[] codes)
@@ -104,7 +93,7 @@ namespace CalriVo.Tests
             Assert.Contains("打印交班单出错", rslt.Data);
 
             var handover = new ActTranPay().GetShiftCloseTranPay(shiftNo).Data;
-            Assert.Equal(new object[] { "F", 101.5m, "01" + Today + "0002" }, new object[] { handover.SellWay, handover.PayAmt, handover.FlowNo });
+            Assert.Equal(new object[] { "F", 101.5m, "01" + Today + "0003" }, new object[] { handover.SellWay, handover.PayAmt, handover.FlowNo });
             var cash = ShiftRows(shiftNo).Single();
             Assert.Equal(new object[] { "A", 2m, 2m, 100m, 101.5m, 1 }, new object[] { cash.PayWay, cash.SaleAmt, cash.PayAmt, cash.ShiftAmt, cash.RealRmbAmt, cash.TranInCount });
             Assert.Equal("开班", Get<Button>("btnKaiBan").Text);
@@ -127,9 +116,8 @@ namespace CalriVo.Tests
                 GrosalAmt = saleAmt, SaleAmt = saleAmt, PayAmt = payAmt, AccDate = DateTime.Now.ToString("yyyy-MM-dd"), ShiftFlowNo = shiftNo
             };
             var act = new ActTranPay();
-            // The float, a cash sale, a split one (5 by WeChat, 4 in cash, 1 of it handed back:
+            // Besides the float: a cash sale, a split one (5 by WeChat, 4 in cash, 1 of it handed back:
             // sell way D), a WeChat return and a handover.
-            Assert.True(act.AddOne(row("S0", 1, "A", "O", 0m, 100m)).IsDefaultBizSuccess);
             foreach (var pays in new[] { new[] { row("S1", 1, "A", "A", 10.5m, 10.5m) }, new[] { row("S2", 1, "W", "A", 8m, 5m), row("S2", 2, "A", "A", 0m, 4m), row("S2", 3, "A", "D", 0m, 1m) },
                 new[] { row("S3", 1, "W", "B", 2m, 2m) }, new[] { row("S4", 1, "A", "F", 99m, 99m) } })
             {
@@ -155,22 +143,22 @@ namespace CalriVo.Tests
             Assert.True(Till.CloseShift(shiftNo).IsDefaultBizSuccess);
             Call("UpLoadTranPay");
             Call("UpLoadTranPay");
-            Assert.Equal(new[] { "A", "F" }, Server.State.Received("tranPay").Select(p => (string)p["SellWay"]));
+            Assert.Equal(new[] { "O", "A", "F" }, Server.State.Received("tranPay").Select(p => (string)p["SellWay"]));
             Assert.Equal(shiftNo, (string)Server.State.Received("shift").Single()["FlowNo"]);
 
-            OpenShift("01" + Today + "02");
+            OpenShift();
             Order("6902345678903");
             CashPay();
             string saaSUrl = Tools.TDConfig.SaaSUrl;
             Setting("BaseSet", "SaaSUrl", "http://127.0.0.1:1");
             Call("TimerUpLoad_Tick", null, EventArgs.Empty);
             Assert.False(Till.upLoading);
-            Assert.Equal(2, Server.State.Received("tranPay").Count);
+            Assert.Equal(3, Server.State.Received("tranPay").Count);
 
             Setting("BaseSet", "SaaSUrl", saaSUrl);
             Call("UpLoadTranPay");
-            Assert.Equal("01" + Today + "0003", (string)Server.State.Received("tranPay").Last()["FlowNo"]);
-            Assert.Equal(3, Server.State.Received("tranPay").Count);
+            Assert.Equal("01" + Today + "0005", (string)Server.State.Received("tranPay").Last()["FlowNo"]);
+            Assert.Equal(5, Server.State.Received("tranPay").Count);
         }
 
         [Fact]
@@ -195,11 +183,11 @@ namespace CalriVo.Tests
         {
             Order("6901234567892", "6903456789014");
             WxPay();
-            string flowNo = "01" + Today + "0001";
+            string flowNo = "01" + Today + "0002";
             var history = new FormPayHistory(Till);
             history.Show();
             Do(history, "BtnSearch_Click", null, EventArgs.Empty);
-            Assert.Equal(flowNo, F<List<TDTranPay>>(history, "tranPayList").Single().FlowNo);
+            Assert.Equal(flowNo, F<List<TDTranPay>>(history, "tranPayList")[0].FlowNo); // newest first, then the float
             Assert.Equal("W", F<List<TDTranPay>>(history, "payList").Single().PayWay);
 
             // BtnRtnOrder_Click → DoRtnOrder: each payment refunded as FormLoading does it, then booked.
@@ -221,7 +209,7 @@ namespace CalriVo.Tests
         {
             Order("6901234567892", "6903456789014");
             CashPay();
-            string flowNo = "01" + Today + "0001";
+            string flowNo = "01" + Today + "0002";
             // A part returned earlier: 矿泉水 and its 2.00, as BfRtnOrder and BfRtnOrderOnePay book it.
             new SQLiteDB().ExecuteNonQuery("update pos_tranflow set PluRtnQty = 1 where flowno = @flowNo and pluno = '6901234567892'", new { flowNo });
             new SQLiteDB().ExecuteNonQuery("update pos_tranpay set RtnPayAmt = 2 where flowno = @flowNo", new { flowNo });

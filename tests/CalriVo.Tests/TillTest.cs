@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -60,6 +62,44 @@ namespace CalriVo.Tests
         protected object Call(string name, params object[] args)
         {
             return typeof(FormWeight).GetMethods(Any).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(Till, args);
+        }
+
+        /// <summary>
+        /// Runs a job that opens modal dialogs: a message box is answered OK and its text kept, any
+        /// other dialog is handed to answer. Returns the message boxes' texts.
+        /// </summary>
+        protected static List<string> Modal(Action job, Action<Form> answer = null)
+        {
+            var texts = new List<string>();
+            var seen = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && seen.Add(f)).ToList())
+                    {
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            texts.Add(F<string>(f, "msgbox_text"));
+                            f.DialogResult = DialogResult.OK;
+                        }
+                        else
+                        {
+                            f.BeginInvoke((Action)(() => answer(f)));
+                        }
+                    }
+                };
+                timer.Start();
+                job();
+            }
+            return texts;
+        }
+
+        /// <summary>开班 with a float of 100, as FormNumber hands it to the till's OpenShift.</summary>
+        protected void OpenShift()
+        {
+            Till.newShiftJieLing = "100.00";
+            Assert.StartsWith("开班成功", Modal(Till.OpenShift).Single());
         }
 
         public override void Dispose()
