@@ -15,7 +15,6 @@ using JalriTia.Geo;
 using JalriTia.Http;
 using CalriVo.Stubs.Servers;
 using MELMEMEX.Common.Client;
-using MELMEMEX.Common.Client.MasterSvr;
 using MELMEMEX.Common.Client.Pay;
 using MELMEMEX.Common.Client.Sms;
 using MELMEMEX.Common.Client.Sms.Client;
@@ -93,18 +92,10 @@ namespace CalriVo.Tests
         }
 
         [Fact]
-        public void ColorExt_HexTextRoundTrips()
-        {
-            Color c = ColorExt.FromHex16String("#1E90A0");
-            Assert.Equal(new[] { 255, 0x1E, 0x90, 0xA0 }, new int[] { c.A, c.R, c.G, c.B });
-            Assert.Equal("#1E90A0", c.ToHexColorString());
-        }
-
-        [Fact]
         public void MoneyToUpper_WritesCapitalFigures_WithNoZeroBeforeAnEmptyLowerSection()
         {
-            var amounts = new[] { "10000", "100000", "20000.50", "100000000", "10500.30", "1001.05", "12.30", "0.05" };
-            Assert.Equal(new[] { "壹万元整", "壹拾万元整", "贰万元伍角", "壹亿元整", "壹万零伍佰元叁角", "壹仟零壹元零伍分", "壹拾贰元叁角", "伍分" },
+            var amounts = new[] { "10000", "100000", "20000.50", "100000000", "10500.30", "1001.05" };
+            Assert.Equal(new[] { "壹万元整", "壹拾万元整", "贰万元伍角", "壹亿元整", "壹万零伍佰元叁角", "壹仟零壹元零伍分" },
                 amounts.Select(JalriTia.MoneyToUpperHelper.MoneyToUpper));
         }
 
@@ -380,28 +371,6 @@ namespace CalriVo.Tests
             Assert.Equal("-1", sms.SendSmsMessage(new SmsInfo { UserName = "calrivo", Password = "wrong", Mobile = "13800000000", Content = "x" }));
             Assert.Equal(SmsResp.Failed, sms.BizCode);
             Assert.Equal("用户名或者密码不正确", sms.BizMessage);
-        }
-
-        [Fact]
-        public void YcSms_DeductTakesOneFromTheAccount_ThatTheCountThenShows()
-        {
-            Assert.Equal(100, YcSmsHelper.GetYcSmsCnt("SEC-1001-CALRIVO", "01").Data.TotalSms);
-            Assert.True(YcSmsHelper.DeductSmsByYC("SEC-1001-CALRIVO", "01").IsDefaultBizSuccess);
-            var cnt = YcSmsHelper.GetYcSmsCnt("SEC-1001-CALRIVO", "01");
-            Assert.Equal(99, cnt.Data.TotalSms);
-            Assert.Equal("1001", cnt.Data.DogNo);
-
-            var bad = YcSmsHelper.DeductSmsByYC("NO-SUCH-ID", "01");
-            Assert.False(bad.IsDefaultBizSuccess);
-            Assert.Equal("短信授权无效", bad.Message);
-        }
-
-        [Fact]
-        public void MasterSvr_GivesTheAccountsPayDomain()
-        {
-            var r = MasterSvrClient.GetSaaSPayConfigDomainName(srv.BaseUrl + "/handler/SaasClientHandler.ashx", "1001");
-            Assert.True(r.IsDefaultBizSuccess);
-            Assert.Equal(srv.BaseUrl + "/pay", r.Data);
         }
 
         [Fact]

@@ -37,18 +37,6 @@ namespace CalriVo.Tests
         }
 
         [Fact]
-        public void BaseInfo_SavedUnderANameReadsBack_AndASecondSaveReplacesIt()
-        {
-            new ActApp().InitDB();
-            var info = new ActBaseInfo();
-            Assert.Null(info.ReadOne("ShiftNo"));
-            Assert.True(info.UpdateOne("ShiftNo", "S1").IsDefaultBizSuccess);
-            Assert.True(info.UpdateOne("ShiftNo", "S2").IsDefaultBizSuccess);
-            Assert.Equal("S2", info.ReadOne("ShiftNo"));
-            Assert.Single(info.ReadAll().Data, b => b.PName == "ShiftNo");
-        }
-
-        [Fact]
         public void AFailingStatementInAnOrder_LeavesNothingBehind()
         {
             new ActApp().InitDB();

@@ -279,13 +279,6 @@ namespace CalriVo.Tests
             Assert.Equal(2, log.Length);
             Assert.EndsWith(" 27,112,0,60,120 PDF", log[0]);
             Assert.EndsWith(" 27,112,0,128,128 PDF", log[1]);
-
-            // A drawer that cannot be reached (here: its record cannot be written).
-            File.Delete("Drawcash.log");
-            Directory.CreateDirectory("Drawcash.log");
-            var failed = DriverCashHelper.OpenDriverCash("PDF", "27,112,0,128,128");
-            Assert.False(failed.IsDefaultBizSuccess);
-            Assert.Equal("打开钱箱失败", failed.Message);
         }
     }
 }

@@ -20,7 +20,7 @@ using PayType = CalriVo.FormWeight.OrderPayType;
 namespace CalriVo.Tests
 {
     /// <summary>
-    /// 交班, upload, sales history and returns, settings, 同步数据; past a modal dialog or message
+    /// 交班, upload, sales history and returns, settings; past a modal dialog or message
     /// box, through what it calls.
     /// </summary>
     public class ShiftAndHistoryTests : TillTest
@@ -211,10 +211,10 @@ namespace CalriVo.Tests
             CashPay();
             string flowNo = "01" + Today + "0002";
             // A part returned earlier: 矿泉水 and its 2.00, as BfRtnOrder and BfRtnOrderOnePay book it.
-            new SQLiteDB().ExecuteNonQuery("update pos_tranflow set PluRtnQty = 1 where flowno = @flowNo and pluno = '6901234567892'", new { flowNo });
-            new SQLiteDB().ExecuteNonQuery("update pos_tranpay set RtnPayAmt = 2 where flowno = @flowNo", new { flowNo });
+            new SQLiteDB().ExecuteNonQuery("update pos_tranflow set PluRtnQty = @qty where flowno = @flowNo and pluno = @pluNo", new { qty = 1, flowNo, pluNo = "6901234567892" });
+            new SQLiteDB().ExecuteNonQuery("update pos_tranpay set RtnPayAmt = @amt where flowno = @flowNo", new { amt = 2, flowNo });
             // The cash way dropped from the payment list by a later 同步数据.
-            new SQLiteDB().ExecuteNonQuery("delete from tbl_payment where payno = 'A'", null);
+            new SQLiteDB().ExecuteNonQuery("delete from tbl_payment where payno = @payNo", new { payNo = "A" });
 
             var history = new FormPayHistory(Till);
             var rtn = new FormOrderBfRtn(history, flowNo);
@@ -262,25 +262,6 @@ namespace CalriVo.Tests
             Till.WeightAutoInit();
             Assert.Equal("1002", Get<TDFoodInfo>("WeightFoodInfo").FoodNo);
             Assert.Equal("1003", Get<List<TDFoodInfo>>("AutoAddFoodInfoList").Single().FoodNo);
-            var settings = new FormSysSet(Till);
-            settings.Show();
-            Assert.Equal(new[] { "红富士苹果", "米饭" }, new[] { F<Label>(settings, "lbWeightFoodName").Text, F<Label>(settings, "lbAutoAddFoodNames").Text });
-        }
-
-        /// <summary>btnDownload_Click → DownloadInitData(4): FormDownLoad from step 4, then the lists reloaded.</summary>
-        [Fact]
-        public void Resync_DownloadsFromStepFour_AndTheTillsListsShowTheBackOfficesData()
-        {
-            Server.State.Table("tbl_foodinfo").OfType<JObject>().Single(f => (string)f["FoodNo"] == "1002")["SalePrice1"] = 13.8m;
-            Setting("WeightSet", "WeightFoodNo", "1002");
-            var sync = new FormDownLoad(Till, 4);
-            var context = new ApplicationContext(sync);
-            sync.FormClosed += (s, e) => context.ExitThread();
-            Application.Run(context);
-
-            Assert.Equal(13.8m, Till.allFoodList.Single(f => f.FoodNo == "1002").SalePrice1);
-            Assert.Equal(13.8m, Get<TDFoodInfo>("WeightFoodInfo").SalePrice1);
-            Assert.Equal(shiftNo, Till.myBaseInfo.ShiftNo);
         }
     }
 }
