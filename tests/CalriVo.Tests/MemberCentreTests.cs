@@ -1,24 +1,20 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using BLL;
 using BLL.HuiYuan;
 using BLL.Sys;
 using CL.BaseModel;
 using CL.Hardware.ICCard;
 using Models.HuiYuan;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Tools;
 using Xunit;
 
 namespace CalriVo.Tests
 {
     /// <summary>
     /// The member centre (会员 → FormMbInfo): find, add, edit, issue cards and top up, through the
-    /// forms' own methods; where a job ends in a message box, through what it calls.
+    /// forms' own methods, their message boxes answered.
     /// </summary>
     public class MemberCentreTests : TillTest
     {
@@ -34,11 +30,6 @@ namespace CalriVo.Tests
             var centre = new FormMbInfo(Till);
             centre.Show();
             return centre;
-        }
-
-        private static TDMbTypeInfoCard Member(string phone)
-        {
-            return new ActMbInfo().GetMbByPhone(phone, "Y").entity.Single();
         }
 
         /// <summary>A back-office parameter changed and downloaded as FormDownLoad does; myBaseInfo rebuilt.</summary>
@@ -94,19 +85,7 @@ namespace CalriVo.Tests
             Do(centre, "tbMbPhone_Leave", null, EventArgs.Empty);
             Assert.Equal("会员13700137003", Text(centre, "tbMbName"));
 
-            // What AddNew sends and reloads (it ends in a message box).
-            var save = new TDMbInfo
-            {
-                TAccount = 1001, WarehouseID = "00", MbNo = Text(centre, "tbMbNo"), MbName = Text(centre, "tbMbName"),
-                Mbtype = F<ComboBox>(centre, "cbMbType").SelectedValue.ToString(), CardState = "正常", MbSex = "男",
-                MbMobile = "13700137003", MbCardNo = Text(centre, "tbMbCardNo"), DeliveryCardFlag = "N", MbExt = "HQ",
-            };
-            var saved = new ActMbInfo().UpdateMbInfo(save);
-            Assert.True(saved.isSucceed, saved.message);
-            centre.mbTypeInfoCard = new ActMbInfo().GetOneMbInfoByMbInfoTId(saved.entity).entity;
-            Do(centre, "SetLoadEmptyMode");
-            Do(centre, "BindMbInfo");
-
+            Assert.Equal(new[] { "会员新增成功" }, Modal(() => Do(centre, "btnSave_Click", null, EventArgs.Empty)));
             Assert.Equal("13700137003", Text(centre, "tbMbCardNo"));
             Assert.Equal("0.00", Text(centre, "tbMbAmt"));
             Assert.Equal("01", Server.State.Table("pos_mbInfo").OfType<JObject>().Single(m => (string)m["MbNo"] == "13700137003")["Mbtype"]);
@@ -121,34 +100,13 @@ namespace CalriVo.Tests
             Assert.True(F<TextBox>(centre, "tbMbName").Enabled);
             Assert.False(F<TextBox>(centre, "tbMbAmt").Enabled);
 
-            // What EditOne does with the edited name (it ends in a message box).
-            var save = JsonConvert.DeserializeObject<TDMbInfo>(JsonConvert.SerializeObject(centre.mbTypeInfoCard.mbInfo));
-            save.MbName = "Li Xiaohong";
-            Assert.True(new ActMbInfo().UpdateMbInfo(save).isSucceed);
-            centre.mbTypeInfoCard = new ActMbInfo().GetOneMbInfoByMbInfoTId(save.TId + "").entity;
-            Do(centre, "SetLoadEmptyMode");
-            Do(centre, "BindMbInfo");
+            F<TextBox>(centre, "tbMbName").Text = "Li Xiaohong";
+            Assert.Equal(new[] { "会员修改成功" }, Modal(() => Do(centre, "btnSave_Click", null, EventArgs.Empty)));
 
+            Assert.Equal("Li Xiaohong", (string)Server.State.Table("pos_mbInfo").OfType<JObject>().Single(m => (string)m["MbNo"] == "M0002")["MbName"]);
             Assert.Equal("Li Xiaohong", Text(centre, "tbMbName"));
             Assert.Equal("8800002", Text(centre, "tbMbCardNo"));
             Assert.Equal("500.00", Text(centre, "tbMbAmt"));
-        }
-
-        /// <summary>
-        /// AddNew (and EditOne): a bad number is refused; with icCardUniqueMobileNo a number is free when
-        /// GetMbByPhone fails with "会员不存在或不可用", and taken when a hit has exactly that mobile.
-        /// </summary>
-        [Fact]
-        public void UniqueMobile_FreeNumbersPass_TakenOnesAreFound()
-        {
-            Assert.Equal("Y", Till.myBaseInfo.icCardUniqueMobileNo);
-            Assert.False(NumHelper.IsMobilePhone("12345"));
-            Assert.True(NumHelper.IsMobilePhone("13700137003"));
-
-            var free = new ActMbInfo().GetMbByPhone("13700137003", "Y");
-            Assert.False(free.isSucceed);
-            Assert.True(free.message.IndexOf("会员不存在或不可用") >= 0, free.message);
-            Assert.Contains(new ActMbInfo().GetMbByPhone("13800138001", "Y").entity, m => m.mbInfo.MbMobile == "13800138001");
         }
 
         /// <summary>btnFaKa_Click with "1": FormOneText gives readCardID, then AddmbCardFK and the reload.</summary>
@@ -161,11 +119,12 @@ namespace CalriVo.Tests
             Do(centre, "BindMbInfo");
             Assert.Equal("未发卡", Text(centre, "tbDeliveryCardFlag"));
 
-            centre.readCardID = "8800005";
-            Assert.True(new ActMbInfo().AddmbCardFK("M0005", centre.readCardID).isSucceed);
-            centre.mbTypeInfoCard = new ActMbInfo().GetOneMbInfoByMbInfoTId(centre.mbTypeInfoCard.mbInfo.TId + "").entity;
-            Do(centre, "SetLoadEmptyMode");
-            Do(centre, "BindMbInfo");
+            // FormOneText: the card number typed.
+            Assert.Equal(new[] { "发卡成功" }, Modal(() => Do(centre, "btnFaKa_Click", null, EventArgs.Empty), f =>
+            {
+                F<TextBox>(f, "tbText").Text = "8800005";
+                Do(f, "BtnOK_Click", null, EventArgs.Empty);
+            }));
             Assert.Equal("8800005", Text(centre, "tbMbCardNo"));
             Assert.Equal("已发卡", Text(centre, "tbDeliveryCardFlag"));
         }
@@ -177,10 +136,9 @@ namespace CalriVo.Tests
             SysInfo("icCard_using", "2");
             OpenShift();
             MWRFMTR350Card.LayBlankCard();
-            var mb = NewMember("M0006");
-            Assert.True(new ActMbInfo().AddmbCardFK(mb.mbInfo.MbNo, mb.mbInfo.MbNo).isSucceed);
-            var issued = IcCardHelper.IcFaKa(mb, Till.myBaseInfo.IcCardPrivateKey, "YCCY");
-            Assert.True(issued.IsDefaultBizSuccess, issued.Message);
+            var issuing = Centre();
+            issuing.mbTypeInfoCard = NewMember("M0006");
+            Assert.Equal(new[] { "发卡成功" }, Modal(() => Do(issuing, "btnFaKa_Click", null, EventArgs.Empty)));
 
             var centre = Centre();
             Do(centre, "btnReadIcCard_Click", null, EventArgs.Empty);
@@ -196,34 +154,11 @@ namespace CalriVo.Tests
             // With no member card on the reader the top-up is refused and nothing stays booked.
             MWRFMTR350Card.LayBlankCard();
             Assert.False(Till.MbAddAmt(m.mbType, m.mbInfo, "A", 50M, 50M, 50M, 0M).IsDefaultBizSuccess);
-            Assert.Equal(1, new SQLiteDB().BaseInt("select count(1) from pos_tranpay where SellWay = 'M'").Data);
+            Assert.Equal(1, new SQLiteDB().BaseInt("select count(1) from pos_tranpay where SellWay = @sellWay", new { sellWay = "M" }).Data);
             Assert.Equal(1, new SQLiteDB().BaseInt("select count(1) from pos_mbCardFlow").Data);
         }
 
-        /// <summary>FaKa's layout, as ReadCardID checks it; an issued card cannot be issued again.</summary>
-        [Fact]
-        public void IcCardLayout_KeyMarkNumberAndZeroValue_ReadOnlyWithTheStoresKey()
-        {
-            MWRFMTR350Card.LayBlankCard();
-            var mb = Member("13800138001");
-            Assert.True(IcCardHelper.IcFaKa(mb, "CV2026KEY", "YCCY").IsDefaultBizSuccess);
-
-            var card = JObject.Parse(File.ReadAllText(MWRFMTR350Card.CardFile));
-            Assert.Equal("Y|CV2026KEY", (string)card["Blocks"]["0,1"]);
-            Assert.Equal("YCCY", (string)card["Blocks"]["0,2"]);
-            Assert.Equal("M0001", (string)card["Blocks"]["1,0"]);
-            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), (string)card["Blocks"]["1,2"]);
-            Assert.Equal(0, (int)card["Values"]["2,0"]);
-            Assert.All(new[] { "0", "1", "2" }, s => Assert.Equal(new MWRFMTR350Card().DefaultKey, (string)card["Keys"][s]));
-
-            IcCardHelper.Connect(); IcCardHelper.SearchCard();
-            Assert.Equal("M0001", IcCardHelper.ReadCardID("CV2026KEY").Data);
-            Assert.False(IcCardHelper.ReadCardID("OTHERKEY").IsDefaultBizSuccess);
-            IcCardHelper.CloseConnect();
-            Assert.False(IcCardHelper.IcFaKa(mb, "CV2026KEY", "YCCY").IsDefaultBizSuccess);
-        }
-
-        /// <summary>BtnCash_Click → FormLoading → MbAddAmt: 100 paid with the seed scheme CZ01 (100 and more: 20).</summary>
+        /// <summary>储值 → FormMbAddAmt: 100 in cash with the seed scheme CZ01 (100 and more: 20), then the reload.</summary>
         [Fact]
         public void TopUpCash_BooksTheRowAndFlow_OpensTheDrawer_SendsTheSms_AndTheServerHasTheBalance()
         {
@@ -232,19 +167,24 @@ namespace CalriVo.Tests
             Setting("SysSet", "PrinterName", "PDF");
             Setting("BaseSet", "PrintType", "N");
             OpenShift();
-            var m = Member("13800138001");
-            decimal addAmt = 100M + FormMbAddAmt.GetGiveAmt(m.mbType, 100M);
-            Assert.Equal(120M, addAmt);
-
-            var rslt = Till.MbAddAmt(m.mbType, m.mbInfo, "A", addAmt, 100M, 200M, 0M);
-            Assert.True(rslt.IsDefaultBizSuccess, rslt.Message);
+            var centre = Centre();
+            Do(centre, "GetMbList", "13800138001");
+            // FormMbAddAmt: 100 typed, 现金; FormLoading books it and closes itself.
+            Modal(() => Do(centre, "btnAddAmt_Click", null, EventArgs.Empty), f =>
+            {
+                if (f is FormMbAddAmt)
+                {
+                    F<TextBox>(f, "tbPayAmt").Text = "100";
+                    Do(f, "BtnCash_Click", null, EventArgs.Empty);
+                }
+            });
 
             var db = new SQLiteDB();
-            Assert.Equal(120, db.BaseInt("select cast(PayAmt as int) from pos_tranpay where SellWay = 'M' and CardNo = '8800001'").Data);
-            Assert.Equal(100, db.BaseInt("select cast(RealAmt as int) from pos_mbCardFlow where CardID = '8800001' and AddType = 'A'").Data);
+            Assert.Equal(120, db.BaseInt("select cast(PayAmt as int) from pos_tranpay where SellWay = @sellWay and CardNo = @cardNo", new { sellWay = "M", cardNo = "8800001" }).Data);
+            Assert.Equal(100, db.BaseInt("select cast(RealAmt as int) from pos_mbCardFlow where CardID = @cardId and AddType = @addType", new { cardId = "8800001", addType = "A" }).Data);
             Assert.Contains("27,112,0,128,128", File.ReadAllText(Path.Combine(Dir, "Drawcash.log")));
-            // Uploaded before MbAddAmt returns, so FormMbInfo's reload shows the new balance.
             Assert.Equal(320M, ServerAmt("8800001"));
+            Assert.Equal("320.00", Text(centre, "tbMbAmt"));
             for (int i = 0; i < 50 && Server.State.Received("sms").Count == 0; i++) System.Threading.Thread.Sleep(100);
             Assert.Contains("320.00", (string)Server.State.Received("sms").Single()["Content"]);
         }

@@ -36,7 +36,7 @@ namespace CalriVo.Tests
         }
 
         private string Error => Get<Label>("lbErroMessage").Text;
-        private static int Count(string sql) => new SQLiteDB().BaseInt(sql).Data;
+        private static int Count(string sql, object param = null) => new SQLiteDB().BaseInt(sql, param).Data;
         private static List<TDTranPay> Rows(string flowNo) => new ActTranPay().GetTranPayListByFlowNo(flowNo).Data.OrderBy(p => p.ItemSeq).ToList();
         private JObject Row(string table, string col, string val) => Server.State.Table(table).OfType<JObject>().Single(r => (string)r[col] == val);
         private decimal ServerAmt(string cardId) => (decimal)Row("pos_mbCard", "CardID", cardId)["CardCurrAmt"];
@@ -116,7 +116,7 @@ namespace CalriVo.Tests
             Row("pos_mbtype", "TypeID", "01")["CardCostAmt"] = 197;
             refused("8800001", "卡余额(200.00)不足,保底金额[197.00]");
 
-            Assert.Equal(0, Count("select count(1) from pos_tranpay where SellWay = 'A'"));
+            Assert.Equal(0, Count("select count(1) from pos_tranpay where SellWay = @sellWay", new { sellWay = "A" }));
             Assert.Equal(0, Count("select count(1) from pos_mbCardFlow"));
             Assert.Equal(200M, ServerAmt("8800001"));
             Assert.Single(Till.orderData);
@@ -138,7 +138,7 @@ namespace CalriVo.Tests
             Assert.True(pay.PayAmt > 0);
             Pump(() => ServerAmt("8800001") != 200M);
             Assert.Equal(200M - pay.PayAmt, ServerAmt("8800001"));
-            Assert.Equal(1, Count("select count(1) from pos_mbCardFlow where CardId = '8800001'"));
+            Assert.Equal(1, Count("select count(1) from pos_mbCardFlow where CardId = @cardId", new { cardId = "8800001" }));
             Assert.Empty(Till.orderData);
         }
 

@@ -83,7 +83,7 @@ namespace CalriVo.Tests
                             texts.Add(F<string>(f, "msgbox_text"));
                             f.DialogResult = DialogResult.OK;
                         }
-                        else
+                        else if (answer != null)
                         {
                             f.BeginInvoke((Action)(() => answer(f)));
                         }
