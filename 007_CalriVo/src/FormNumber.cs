@@ -139,6 +139,8 @@ namespace CalriVo
         private void FormNumber_Load(object sender, EventArgs e)
         {
             this.Text = formAIFood.myBaseInfo.AppName;
+            // The dialog ends below the keypad as scaled (Mono scales the form's height less).
+            this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, panelKeyBox.Bottom + panelKeyBox.Left);
             this.ActiveControl = tbNumber;
             tbNumber.SelectAll();
         }
