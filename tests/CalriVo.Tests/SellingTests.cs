@@ -57,6 +57,7 @@ namespace CalriVo.Tests
             Scan("6902345678903");
             Assert.Equal(new[] { "尚未开班,请先开班", "" }, new[] { Prompt, string.Join("", Nos) });
             OpenShift();
+            Assert.True(Till.ContainsFocus); // the scanner's keys reach the till again after the dialog
             Scan("6902345678903", "2110020015005", "6909999999999"); // the label: 1.5 kg of 1002
             Assert.Equal("商品[6909999999999]不存在", Prompt);
             Assert.Equal(new[] { "6902345678903", "1002" }, Nos);
@@ -109,9 +110,14 @@ namespace CalriVo.Tests
         {
             OpenShift();
             Scan("6901234567892", "6903456789014");
-            var qty = new FormNumber(Till, FormNumberType.SetSaleQty, Lines[1], 1);
-            F<TextBox>(qty, "tbNumber").Text = "3";
-            Do(qty, "DoEnter");
+            Select(1);
+            bool consumed = false;
+            Modal(() => consumed = (bool)Call("ProcessCmdKey", new Message(), Keys.Multiply), qty =>
+            {
+                F<TextBox>(qty, "tbNumber").Text = "3";
+                Do(qty, "DoEnter");
+            });
+            Assert.True(consumed); // * opens the quantity dialog once
             Assert.Equal(25.5m, Lines[1].SaleAmt);
             Select(1);
             Click("BtnOrderJia_Click");
