@@ -178,14 +178,17 @@ namespace CalriVo
             }
             decimal zhaoLing = realAmt - dueAmt;
 
-            // The sale is booked for the amount due; the change is not part of the payment.
-            formAIFood.payAmt = dueAmt;
+            // PayEnd books the cash handed over as the payment and the change as the sell-way "D" row
+            // (销售找零), which the shift, the returns and the receipt take off again.
+            formAIFood.payAmt = realAmt;
+            formAIFood.sellDAmt = zhaoLing;
             formAIFood.PayEnd("A");
 
             // PayEnd puts the order back to WaitPay whenever it could not book the sale; the reason
             // is shown on the main screen.
             if (formAIFood.orderPayType == FormWeight.OrderPayType.WaitPay)
             {
+                formAIFood.sellDAmt = 0;
                 MessageBox.Show("现金结算失败,请查看主界面提示", formAIFood.myBaseInfo.AppName);
                 Close();
                 return;

@@ -99,8 +99,13 @@ namespace CalriVo.Tests
             Do(cash, "DoPay");
             Assert.Equal("支付成功,请找零", F<Label>(cash, "lbTitle").Text);
 
-            TDTranPay pay = Sale("01" + Today + "0002");
-            Assert.Equal(new object[] { "A", "A", 5.50m, 5.50m, "01" + Today + "0001" }, new object[] { pay.PayWay, pay.SellWay, pay.SaleAmt, pay.PayAmt, pay.ShiftFlowNo });
+            // The cash handed over is the payment; the change is the sell-way D row after it.
+            var rows = new ActTranPay().GetTranPayListByFlowNo("01" + Today + "0002").Data.OrderBy(p => p.ItemSeq).ToList();
+            TDTranPay pay = rows[0];
+            Assert.Equal(new object[] { "A", "A", 5.50m, 10.00m, "01" + Today + "0001" }, new object[] { pay.PayWay, pay.SellWay, pay.SaleAmt, pay.PayAmt, pay.ShiftFlowNo });
+            Assert.Equal(new object[] { 2, "A", "D", 4.50m }, new object[] { rows[1].ItemSeq, rows[1].PayWay, rows[1].SellWay, rows[1].PayAmt });
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(0m, Till.sellDAmt);
             Assert.Equal(new[] { "6901234567892", "6902345678903" }, new ActTranPay().GetTranFlowListByFlowNo(pay.FlowNo).Data.OrderBy(f => f.ItemSeq).Select(f => f.PluNo));
             Assert.Empty(Till.orderData);
             Assert.Equal(PayType.PayEnd, Till.orderPayType);
