@@ -297,7 +297,7 @@ namespace CalriVo
                 return new Rslt<string>().BizErrorRslt("该单已有部分退货,请使用【部分退货】", null);
             }
 
-            // 可退金额与 FormOrderBfRtn 相同：去掉找零，组合支付补齐的 D 行从前一笔中扣除
+            // 可退金额与 FormOrderBfRtn 相同：去掉找零，现金或组合支付找零的 D 行从前一笔中扣除
             for (int i = rtnPayList.Count - 1; i >= 0; i--)
             {
                 rtnPayList[i].PayAmt -= rtnPayList[i].OverAmt;

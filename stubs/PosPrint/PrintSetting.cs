@@ -423,7 +423,7 @@ namespace PosPrint
         }
 
         /// <summary>
-        /// The change a split payment gives back is booked as a row of sellWay "D"; it is no payment.
+        /// The change given back on a cash or split payment is booked as a row of sellWay "D"; it is no payment.
         /// </summary>
         private static bool IsChange(PosBillPayInfo pay)
         {
