@@ -27,7 +27,9 @@ namespace JalriTia.Extension
         /// </summary>
         public static string ToHexColorString(this Color color) 
         {
-            return ColorTranslator.ToHtml(color);
+            return "#" + color.R.ToString("X2", CultureInfo.InvariantCulture)
+                       + color.G.ToString("X2", CultureInfo.InvariantCulture)
+                       + color.B.ToString("X2", CultureInfo.InvariantCulture);
         }
     }
 }
