@@ -140,9 +140,9 @@ left join pm_changemaster B on A.sheetno = B.sheetno
             // must be stored as 'YYYY-MM-DD' and 'HH:MM:SS'. For example, '09:30:00' falls between
             // '08:00:00' and '18:00:00'. The time window applies within each day. A window that
             // crosses midnight, such as 22:00 to 02:00, matches no time at all. DATE() and time()
-            // without modifiers give UTC.
-            sql += @" and DATE() >= A.startDate and DATE() <= A.endDate
-                         and Strftime('%H:%M:%S',time()) >= A.startTime and Strftime('%H:%M:%S',time()) <= A.endTime ";
+            // with the 'localtime' modifier give the local date and time.
+            sql += @" and DATE('now','localtime') >= A.startDate and DATE('now','localtime') <= A.endDate
+                         and Strftime('%H:%M:%S',time('now','localtime')) >= A.startTime and Strftime('%H:%M:%S',time('now','localtime')) <= A.endTime ";
 
             // Newest sheet first. Lines with no header have a null TId and sort last in descending
             // order.
@@ -183,8 +183,8 @@ left join pm_changemaster B on A.sheetno = B.sheetno
                 sql += " and A.productno in " + grpStr;
             }
 
-            sql += @" and DATE() >= A.startDate and DATE() <= A.endDate
-                         and Strftime('%H:%M:%S',time()) >= A.startTime and Strftime('%H:%M:%S',time()) <= A.endTime ";
+            sql += @" and DATE('now','localtime') >= A.startDate and DATE('now','localtime') <= A.endDate
+                         and Strftime('%H:%M:%S',time('now','localtime')) >= A.startTime and Strftime('%H:%M:%S',time('now','localtime')) <= A.endTime ";
             sql += " order by B.TId desc";
             var rtnRslt = SqlList<TDChangeDetail>(sql, null);
             return rtnRslt;
