@@ -1047,7 +1047,7 @@ order by itemseq ";
         private string sql_GetTranFlowForPrint = @"select A.SellWay,A.FoodType,A.SuitNo,A.SpDiscType, A.itemseq as PosBillItemSeq,B.foodname as PosBillFoodName,A.saleQty as PosBillFoodQty,
 ifnull(C.unitname,'') as PosBillFoodUnit,A.salePrice as PosBillSalePrice,A.unitPrice as PosBillFoodPrice,
 A.saleAmt as PosBillSubAmt,(A.unitPrice* A.saleQty*1.0)as PosBillSubAmtExt,A.orgUnitPrice as PosBillSpOrgPrice,
-A.DiscAmt as PosBillFoodDiscAmt,(A.DiscAmt/A.unitPrice* A.saleQty*1.0) as PosBillFoodDiscRate,A.pluno as PosBillFoodNo,
+A.DiscAmt as PosBillFoodDiscAmt,(A.DiscAmt*1.0/(A.unitPrice* A.saleQty)) as PosBillFoodDiscRate,A.pluno as PosBillFoodNo,
 B.foodsubName as PosBillFoodSubName,'' as PosBillFoodTasteStr
 from pos_tranflow A
 left join tbl_foodinfo B on A.pluno = B.foodno
