@@ -61,10 +61,10 @@ namespace BLL
                 errroTimes = errroTimes + 1;
                 if (errroTimes < 3)
                 {
-                    GetDowTable(tableName, ref allList, lastId, contentType, errroTimes);
+                    return GetDowTable(tableName, ref allList, lastId, contentType, errroTimes);
                 }
 
-                // This failure result is returned whatever the retried call produced. Rows a retry
+                // Once no retry is left, this failure result is returned. Rows an earlier retry
                 // added to allList stay in the list.
                 return new APIRslt<EntityItem<T>> { isSucceed = false, message = error };
             }
@@ -122,11 +122,13 @@ namespace BLL
                 // The lastId parsed above is passed on, so the next page starts after the last row
                 // already received. The default contentType and a fresh error counter are used for
                 // the next page.
-                GetDowTable(tableName, ref allList, lastId);
+                APIRslt<EntityItem<T>> nextRslt = GetDowTable(tableName, ref allList, lastId);
+                if (!nextRslt.isSucceed)
+                    return nextRslt;
             }
 
-            // Only the result of the first page is returned. The rows from all pages are in
-            // allList.
+            // When every page succeeds, the result of the first page is returned. The rows from
+            // all pages are in allList.
             return rslt;
         }
 
