@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.IO;
@@ -577,9 +578,41 @@ namespace Tools
              // Returns null if the bytes hold some other serialized type, because of the "as"
              // cast.
              BinaryFormatter bf = new BinaryFormatter();
+             bf.Binder = new DataTableBinder();
             using (MemoryStream ms = new MemoryStream(data))
             {
                 return bf.Deserialize(ms) as DataTable;
+            }
+        }
+
+        /// <summary>
+        /// 仅允许 DataTable 序列化所需的类型
+        /// </summary>
+        private sealed class DataTableBinder : SerializationBinder
+        {
+            private static readonly string[] AllowedCoreTypes = new string[]
+            {
+                "System.Collections.ArrayList",
+                "System.Collections.Hashtable",
+                "System.Collections.BitArray",
+                "System.Guid",
+                "System.DBNull",
+                "System.DateTimeOffset",
+                "System.Version",
+                "System.UnitySerializationHolder"
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                string asm = new AssemblyName(assemblyName).Name;
+                bool allowed = !typeName.Contains("[[") &&
+                    ((asm == "System.Data" || asm == "System.Data.Common") ||
+                     ((asm == "mscorlib" || asm == "System.Private.CoreLib") && Array.IndexOf(AllowedCoreTypes, typeName) >= 0));
+                if (!allowed)
+                {
+                    throw new SerializationException("不允许的类型: " + typeName);
+                }
+                return null;
             }
         }
         #endregion
