@@ -271,12 +271,17 @@ namespace Tools
             uint tar = (uint)(ye - addAmt);
 
             uint cardValue;
-            // This balance is read before the decrement, but it is not compared with anything.
+            // This balance is read before the decrement and must cover addAmt.
             // cardValue is overwritten by the read after the decrement.
             if (!icCard.ReadCardValue(icDevice, 2, 0, out cardValue, out msg))
             {
                 msg = String.IsNullOrEmpty(msg) ? "读取卡余额失败" : msg;
                 return new CL.BaseModel.Rslt<decimal>().BizErrorRslt(msg, 0);
+            }
+
+            if (cardValue < addAmt)
+            {
+                return new CL.BaseModel.Rslt<decimal>().BizErrorRslt("卡余额不足", 0);
             }
 
             if (!icCard.DecrementCardValue(icDevice, 2, 0, addAmt, out msg))

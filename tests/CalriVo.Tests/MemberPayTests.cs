@@ -310,7 +310,7 @@ namespace CalriVo.Tests
         {
             LayCard("8800001", Key, 10M);
             Assert.Equal(7M, IcCardHelper.AddCardAmt(Key, "8800001", -3M, 10M).Data);
-            Assert.Equal("余额不足", IcCardHelper.AddCardAmt(Key, "8800001", -8M, 7M).Message);
+            Assert.Equal("卡余额不足", IcCardHelper.AddCardAmt(Key, "8800001", -8M, 7M).Message);
             Assert.Equal("扣款金额不可为0", IcCardHelper.AddCardAmt(Key, "8800001", 0M, 7M).Message);
             Assert.Equal("此卡不是原支付会员卡", IcCardHelper.AddCardAmt(Key, "8800002", 1M, 7M).Message);
             Assert.Equal("卡片密码与当前发卡密码不同", IcCardHelper.AddCardAmt("OTHERKEY", "8800001", 1M, 7M).Message);
