@@ -39,8 +39,9 @@ namespace Tools
             {
                 json = dftJSSerializer.Serialize(obj);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                _ErrorLog.Insert("序列化失败\r\n" + "type:" + obj.GetType().FullName + "\r\n" + ex.Message);
             }
 
             return json;
