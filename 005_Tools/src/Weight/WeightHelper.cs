@@ -280,11 +280,10 @@ namespace Tools.Weight
                     {
                         var srcS = srcString.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                         // The trailing space is stripped before the checksum test. A frame that
-                        // fails the test starts the handler again recursively, which re-reads the
+                        // fails the test is skipped, and the next DataReceived event re-reads the
                         // port.
                         if (!WeightReader.checkSum(srcString.Substring(0, hexString.Length - 1)))
                         {
-                            DataReceviedHandler(sender, e);
                             return;
                         }
                         // Bytes 6 to 8 form a 24-bit hex gram count divided by 1000 to give kg,
@@ -298,6 +297,10 @@ namespace Tools.Weight
                         srcString = srcString.Split(new string[] { "kg" }, StringSplitOptions.RemoveEmptyEntries)[1];
                         Regex r = new Regex(@"(-?\d+(\.\d+)?)", RegexOptions.Multiline | RegexOptions.Singleline);
                         qdtad = r.Match(srcString).Value;
+                    }
+                    if (string.IsNullOrEmpty(qdtad))
+                    {
+                        return;
                     }
                     //系数
                     decimal value = qdtad.ConvertToDecimal(1);
