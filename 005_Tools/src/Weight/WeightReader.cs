@@ -149,12 +149,11 @@ namespace Tools.Weight
                                 }
                             }
                             hexString = builder.ToString();
-                            // A frame that fails the checksum is re-read recursively with no
-                            // limit, so a scale that keeps sending bad frames keeps this call
-                            // busy.
+                            // A frame that fails the checksum yields an empty string, so the
+                            // caller's single retry reads the next frame.
                             if (!checkSum(hexString.Substring(0, hexString.Length - 1)))
                             {
-                                return ReadCom(name);
+                                return "";
                             }
                         }
                         else
@@ -397,11 +396,12 @@ namespace Tools.Weight
                     else
                         status = status + "非零位";
                     // Bit 2 means tare is present, and the tare is then subtracted from the net
-                    // text.
+                    // text of a stable reading.
                     if (4 == (buf1 & 4))
                     {
                         status = status + "有皮重";
-                        netWeight = (decimal.Parse(netWeight) - decimal.Parse(tareWeight)).ToString();
+                        if (1 == (buf1 & 1))
+                            netWeight = (decimal.Parse(netWeight) - decimal.Parse(tareWeight)).ToString();
                     }
                     else
                         status = status + "无皮重";
