@@ -126,9 +126,11 @@ namespace CalriVo
                         {
                             this.SetTextMesssage(2, "正在注册POS机终端...");
                             // ShowDialog blocks this step until the registration dialog is closed.
-                            FormNewPos pos = new FormNewPos(this);
-                            pos.ShowDialog();
-                            pos.Dispose();
+                            this.Invoke(new MethodInvoker(() => {
+                                FormNewPos pos = new FormNewPos(this);
+                                pos.ShowDialog();
+                                pos.Dispose();
+                            }));
                         }
                         // This text is shown whether or not registration was needed.
                         this.SetTextMesssage(2, "POS机终端注册成功...");
