@@ -55,7 +55,7 @@ namespace CalriVo
             {
                 MessageBox.Show(result.Message, formAIFood.myBaseInfo.AppName);
             }
-            mbTypeList = result.Data;
+            mbTypeList = result.Data ?? new List<TDMbType>();
 
             cbMbType.DataSource = mbTypeList;
             cbMbType.DisplayMember = "TypeName";
@@ -95,7 +95,11 @@ namespace CalriVo
                     {
                         // The configured default type is looked up by TypeID. When no entry
                         // matches, the first entry is selected.
-                        if (Tools.TDConfig.MbAddDefaultType.IsNullOrEmpty())
+                        if (mbTypeList.Count == 0)
+                        {
+                            cb.SelectedIndex = -1;
+                        }
+                        else if (Tools.TDConfig.MbAddDefaultType.IsNullOrEmpty())
                         {
                             cb.SelectedIndex = 0;
                         }
@@ -885,6 +889,7 @@ namespace CalriVo
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message, formAIFood.myBaseInfo.AppName);
+                            return;
                         }
                         finally
                         {
@@ -912,6 +917,7 @@ namespace CalriVo
                         if (!rsltIcFaka.IsDefaultBizSuccess)
                         {
                             MessageBox.Show(rsltIcFaka.Message, formAIFood.myBaseInfo.AppName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            return;
                         }
 
                         // 调取会员信息

@@ -139,6 +139,10 @@ namespace CalriVo.Tests
             var issuing = Centre();
             issuing.mbTypeInfoCard = NewMember("M0006");
             Assert.Equal(new[] { "发卡成功" }, Modal(() => Do(issuing, "btnFaKa_Click", null, EventArgs.Empty)));
+            // A second member's issue onto that card, already issued, fails at the card alone.
+            var second = Centre();
+            second.mbTypeInfoCard = NewMember("M0007");
+            Assert.DoesNotContain("发卡成功", Modal(() => Do(second, "btnFaKa_Click", null, EventArgs.Empty)));
 
             var centre = Centre();
             Do(centre, "btnReadIcCard_Click", null, EventArgs.Empty);
