@@ -105,16 +105,16 @@ namespace CalriVo
                 return;
             }
 
-            // && binds tighter than ||, so the AliBarcode and ysfbarcode entries pass this filter
-            // whatever their PayStatus or PayNo. Only the first group is limited by PayStatus "Y"
-            // and the excluded PayNo values. A null NetPay that reaches the ToLower call throws.
+            // Every method must have PayStatus "Y" and none of the excluded PayNo values, and
+            // then either no NetPay or one of the barcode NetPay values. An empty NetPay is
+            // accepted before the ToLower call is reached.
             paymentList = rsltTDPayment.Data.Where(p => p.PayStatus == "Y"
                   && p.PayNo != "0"
                   && p.PayNo != "1"
                   && p.PayNo != "E"
-                  && (p.NetPay.IsNullOrEmpty() || p.NetPay == "WxBarcode")
+                  && (p.NetPay.IsNullOrEmpty() || p.NetPay == "WxBarcode"
                   || p.NetPay == "AliBarcode"
-                  || p.NetPay.ToLower() == "ysfbarcode"   
+                  || p.NetPay.ToLower() == "ysfbarcode")
             ).ToList();
 
 
@@ -769,8 +769,7 @@ namespace CalriVo
                 frmPayProgress.ShowDialog(this);
                 frmPayProgress.Dispose();
 
-                // outTradeNo is never cleared here, so a value left by an earlier successful
-                // payment would make a failed attempt count as paid.
+                // FormMobilePay clears outTradeNo when it is made, so only this attempt can set it.
                 if (this.outTradeNo.IsNullOrEmpty())
                 {
                     return new Rslt<bool>().BizErrorRslt("支付失败", false);
@@ -1486,8 +1485,9 @@ namespace CalriVo
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 return;
             }
             finally

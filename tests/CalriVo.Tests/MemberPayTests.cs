@@ -230,10 +230,14 @@ namespace CalriVo.Tests
         [Fact]
         public void PayTogether_SumsGiveTheChange_ABarcodePartRevokedIsRefunded_AndACashPartKeepsNoTradeNo()
         {
+            // A method switched off at the back office is not offered.
+            Row("tbl_payment", "PayNo", "Z")["PayStatus"] = "N";
+            Assert.True(new BLL.LanveRex.ActPayment().DownloadPaymentData().IsDefaultBizSuccess);
             Scan("6903456789014", "6902345678903", "6901234567892");
             Till.orderPayType = PayType.Paying;
             var pt = new FormPayWayTogether(Till);
             pt.Show();
+            Assert.DoesNotContain(pt.paymentList, p => p.PayNo == "Z");
 
             // DoMobilePay after FormOneText: FormMobilePay charges the code, then the part is kept.
             Till.clientTradeNo = PayClientUtils.GenOutTradeNo();
