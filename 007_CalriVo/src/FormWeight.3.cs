@@ -62,6 +62,7 @@ namespace CalriVo
         public string scanBarCode = "";   //扫码枪输入的条码
 
         private bool readICCard = false; // 是否处于读卡会员支付状态
+        private readonly object payStateLock = new object(); // 支付状态切换与自动取重互斥
         string upLoadRslt = "";
 
         private string lastPayCardID = ""; // 上笔支付的会员卡号
@@ -190,9 +191,17 @@ namespace CalriVo
 
                     // Only here does the state move to Paying, which also stops the weighing loop
                     // from repricing the tray while the card is charged.
-                    if (orderPayType == OrderPayType.WaitPay && orderData.Count > 0)
+                    bool startPay = false;
+                    lock (payStateLock)
                     {
-                        orderPayType = OrderPayType.Paying;
+                        if (orderPayType == OrderPayType.WaitPay && orderData.Count > 0)
+                        {
+                            orderPayType = OrderPayType.Paying;
+                            startPay = true;
+                        }
+                    }
+                    if (startPay)
+                    {
 
                         // In this mode the chip card is processed like a barcode member card and
                         // never passes through the balance-deduction path below.
@@ -618,6 +627,10 @@ namespace CalriVo
                 catch (Exception ex)
                 {
                     Tools._ErrorLog.Insert("读卡出错\r\n" + ex.Message);
+                    if (orderPayType == OrderPayType.Paying)
+                    {
+                        orderPayType = OrderPayType.WaitPay;
+                    }
                 }
                 finally
                 {
@@ -655,8 +668,10 @@ namespace CalriVo
                 string msg = "";
 
                 Thread.Sleep(300);
+                bool payStateLocked = false;
                 try
                 {
+                    Monitor.Enter(payStateLock, ref payStateLocked);
                     // The scale is ignored while a payment is in progress so the order cannot
                     // change during the charge.
                     if (orderPayType == OrderPayType.Paying)
@@ -782,6 +797,10 @@ namespace CalriVo
                 }
                 finally
                 {
+                    if (payStateLocked)
+                    {
+                        Monitor.Exit(payStateLock);
+                    }
                     // An empty message leaves the label untouched; a space clears it.
                     if (!msg.IsNullOrEmpty())
                     {
