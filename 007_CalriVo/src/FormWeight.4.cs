@@ -384,6 +384,7 @@ namespace CalriVo
                 
 
                 int itemSeq = 1;
+                var payedListCopy = payedList.GetRange(0, payedList.Count);
                 for (int i = 0; i < payedList.Count; i++)
                 {
                     itemSeq = i + 1;
@@ -594,9 +595,9 @@ namespace CalriVo
                         }
 
                         //打开钱箱
-                        for(int i=0;i< payedList.Count;i++)
+                        for(int i=0;i< payedListCopy.Count;i++)
                         {
-                            if (payedList[i].Payment.FlagGroup[10] == 'Y')
+                            if (payedListCopy[i].Payment.FlagGroup[10] == 'Y')
                             {
                                 DriverCashHelper.OpenDriverCash(TDConfig.PrinterName, TDConfig.CashBox);
 
@@ -605,27 +606,25 @@ namespace CalriVo
                         }
 
                         //发送消费提醒
-                        for (int i = 0; i < payedList.Count; i++)
+                        for (int i = 0; i < payedListCopy.Count; i++)
                         {
                             // A consumption notice is sent for each member card payment. The
                             // amount is the negated AddAmt of its first card flow, because
                             // spending is stored as a negative addition.
-                            if (payedList[i].MbCardFlowList.Count>0 && payedList[i].MbTypeInfoCard != null )
+                            if (payedListCopy[i].MbCardFlowList.Count>0 && payedListCopy[i].MbTypeInfoCard != null )
                             {
                                
                                 
-                                SendMbSms(MbSmsType.MbSaleAmtSms, payedList[i].MbTypeInfoCard.mbInfo.MbName,
-                                    payedList[i].MbTypeInfoCard.mbInfo.MbMobile,
-                                    -payedList[i].MbCardFlowList[0].AddAmt.Value,
-                                    payedList[i].MbTypeInfoCard.mbCard.CardCurrAmt.Value,
-                                    payedList[i].MbTypeInfoCard.mbCard.CardCurrScore.Value);
+                                SendMbSms(MbSmsType.MbSaleAmtSms, payedListCopy[i].MbTypeInfoCard.mbInfo.MbName,
+                                    payedListCopy[i].MbTypeInfoCard.mbInfo.MbMobile,
+                                    -payedListCopy[i].MbCardFlowList[0].AddAmt.Value,
+                                    payedListCopy[i].MbTypeInfoCard.mbCard.CardCurrAmt.Value,
+                                    payedListCopy[i].MbTypeInfoCard.mbCard.CardCurrScore.Value);
 
                             }
                         }
 
-                        // The list is cleared inside the task, after both loops above have read
-                        // it.
-                        payedList.Clear();
+
 
                         // Member records are uploaded only when the network is reachable. In this
                         // method the shown code does not retry them.
@@ -639,6 +638,9 @@ namespace CalriVo
                     task.Start();
 
                     #endregion
+
+                    // The list is cleared here, after the background task has taken its own copy.
+                    payedList.Clear();
 
                     IsPayTogether = false;
                     thisTimeOrderDataMinIndex = 0;
