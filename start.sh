@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 port=${1:-5080}
 dotnet build CalriVo.slnx -v q -nologo
-app=007_CalriVo/bin/Debug
+app=CalriVo/bin/Debug
 if ! (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; then
     (cd "$app" && mono ../../../stubs/Servers/bin/Debug/Servers.exe "$port" servers-state.json > servers.log 2>&1 &)
     sleep 2

@@ -1,4 +1,4 @@
-/* STAND-IN for the back-office HTTP API (TDConfig.SaaSUrl) that 004_BLL calls from ActBase,
+/* STAND-IN for the back-office HTTP API (TDConfig.SaaSUrl) that BLL calls from ActBase,
  * ActPosDef, ActUsers, ActTranPay and ActMbCard: POS binding, login, table download, members and
  * cards, and the upload of sales, shifts and card flows. Replies are APIRslt JSON, business errors
  * included, always with HTTP 200. */
