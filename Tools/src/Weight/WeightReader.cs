@@ -366,11 +366,11 @@ namespace Tools.Weight
                 ret = read_standard_stdcall(buf);
                 // The driver returns -2 for overload, -1 for underload and 240 for a valid
                 // reading; any other value keeps netWeight at "0".
-                if (-2 == (int)ret)
+                if (-2 == ret)
                 {
                     status = "过载";
                 }
-                else if (-1 == (int)ret)
+                else if (-1 == ret)
                 {
                     status = "欠载";
                 }
@@ -380,8 +380,8 @@ namespace Tools.Weight
                     byte buf1 = buf[0];
                     // Byte 0 holds status flags; the rest is text of the form net"P"tare.
                     var data = System.Text.UTF8Encoding.Default.GetString(buf, 1, buf.Length - 1);
-                    netWeight = data.Split('P')[0].ToString();
-                    tareWeight = data.Split('P')[1].ToString();
+                    netWeight = data.Split('P')[0];
+                    tareWeight = data.Split('P')[1];
                     // Bit 0 means stable; an unstable reading is forced to 0 so a moving value is
                     // never reported.
                     if (1 == (buf1 & 1))
@@ -411,7 +411,7 @@ namespace Tools.Weight
             }
             catch(Exception ex)
             {
-                status = "异常" + ex.Message.ToString();
+                status = "异常" + ex.Message;
                 _ErrorLog.Insert($"失败s：", status);
             }
             // Only the weight is returned; status is used only in the error log.
