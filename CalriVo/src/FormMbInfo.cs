@@ -105,16 +105,16 @@ namespace CalriVo
                         }
                         else
                         {
-                            int num = 0;
+                            int defaultIndex = 0;
                             for (int i = 0; i < mbTypeList.Count; i++)
                             {
                                 if (Tools.TDConfig.MbAddDefaultType == mbTypeList[i].TypeID)
                                 {
-                                    num = i;
+                                    defaultIndex = i;
                                     break;
                                 }
                             }
-                            cb.SelectedIndex = num;
+                            cb.SelectedIndex = defaultIndex;
                         }
                     }
                     else
@@ -284,16 +284,16 @@ namespace CalriVo
             }
             else
             {
-                int num = 0;
+                int defaultIndex = 0;
                 for (int i = 0; i < selectedMbType.Count; i++)
                 {
                     if (Tools.TDConfig.MbAddDefaultType == selectedMbType[i].TypeID)
                     {
-                        num = i;
+                        defaultIndex = i;
                         break;
                     }
                 }
-                cbMbType.SelectedIndex = num;
+                cbMbType.SelectedIndex = defaultIndex;
             }
 
             checkBoxOnlyMbMobile.Visible = true;
