@@ -106,10 +106,9 @@ namespace CalriVo
                 // so its OverAmt is subtracted in the comparison. For example, a previous PayAmt
                 // of 50.00 and a "D" amount of 20.00 leave 30.00. If the previous row is not
                 // larger, nothing is taken off it.
-                var netPayAmt = tempTranPayList[i].PayAmt - tempTranPayList[i].OverAmt;
                 if (tempTranPayList[i].SellWay == "D")
                 {// 组合支付补齐的会员支付
-                    var diffAmt = netPayAmt;
+                    var diffAmt = tempTranPayList[i].PayAmt - tempTranPayList[i].OverAmt;
                     tempTranPayList.RemoveAt(i);
                     if (i > 0 && (tempTranPayList[i - 1].PayAmt - tempTranPayList[i - 1].OverAmt) > diffAmt)
                     {

@@ -300,10 +300,9 @@ namespace CalriVo
             // 可退金额与 FormOrderBfRtn 相同：去掉找零，现金或组合支付找零的 D 行从前一笔中扣除
             for (int i = rtnPayList.Count - 1; i >= 0; i--)
             {
-                var netPayAmt = rtnPayList[i].PayAmt - rtnPayList[i].OverAmt;
                 if (rtnPayList[i].SellWay == "D")
                 {
-                    var diffAmt = netPayAmt;
+                    var diffAmt = rtnPayList[i].PayAmt - rtnPayList[i].OverAmt;
                     rtnPayList.RemoveAt(i);
                     if (i > 0 && (rtnPayList[i - 1].PayAmt - rtnPayList[i - 1].OverAmt) > diffAmt)
                     {
