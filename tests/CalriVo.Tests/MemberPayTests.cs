@@ -307,6 +307,14 @@ namespace CalriVo.Tests
             Assert.Equal("5.5/11 3/6", prices());
             type.SellWay = "N";
             Assert.Equal(0M, new ActMbCard().MbDisc(type, ref lines).Data);
+
+            // A market-priced line scales the special price by its own price, as often as it is priced again.
+            lines[0].CurrpriceFlag = "Y";
+            lines[0].SalePrice1 = 12;
+            var change = new DiscSaleChange();
+            change.Pm_ChangeDetail(ref lines, true, true);
+            change.Pm_ChangeDetail(ref lines, true, true);
+            Assert.Equal("9/18 3.5/7", prices());
         }
 
         [Fact]

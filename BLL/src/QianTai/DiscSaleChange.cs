@@ -256,8 +256,9 @@ namespace BLL.QianTai
                 {
                     // Scales the special price in proportion when a market-price or option dish
                     // costs differently from the promotion's original price. For example, oldPrice
-                    // 40, spPrice 30 and actual price 50 give 50*30/40 = 37.5. This writes into
-                    // the cached row, so later orders using this instance see the scaled value.
+                    // 40, spPrice 30 and actual price 50 give 50*30/40 = 37.5. The scaled price goes
+                    // into a copy, so the cached row keeps its own for later calculations.
+                    detail = JsonConvert.DeserializeObject<TDSpPrice>(JsonConvert.SerializeObject(detail));
                     detail.spPrice = (orderFoodList[orderFoodListIndex].SalePrice1 * detail.spPrice) / detail.oldPrice;
                 }
 
