@@ -56,8 +56,8 @@ namespace CalriVo
             foreach (var item in mbTypeInfoCardList)
             {
                 mbInfoList.Add(item.mbInfo);
-                gridMbList.DataSource = mbInfoList;
             }
+            gridMbList.DataSource = mbInfoList;
         }
 
         private void FormMbInfoList_Load(object sender, EventArgs e)
