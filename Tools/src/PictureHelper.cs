@@ -63,7 +63,11 @@ namespace Tools
                 byte[] bytes = Convert.FromBase64String(base64string);
                 ms = new System.IO.MemoryStream(bytes);
                 ms.Write(bytes, 0, bytes.Length);
-                Image bmp = System.Drawing.Image.FromStream(ms, true);
+                // Copied into a new bitmap: an image read from a stream needs that stream open for
+                // as long as it is used, and this one is closed below.
+                Image bmp;
+                using (Image streamImage = System.Drawing.Image.FromStream(ms, true))
+                    bmp = new Bitmap(streamImage);
                 ms.Close();
                 return bmp;
             }
