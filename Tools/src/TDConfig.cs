@@ -277,7 +277,7 @@ namespace Tools
             get
             {
                 string masterSvrUrl = iniFile.IniReadValue("BaseSet", "MasterSvrUrl");
-                if (masterSvrUrl.IsNullOrTrimEmpty()) return "http://master.sms-service.example/handler/SaasClientHandler.ashx";
+                if (masterSvrUrl.IsNullOrTrimEmpty()) return "https://master.sms-service.example/handler/SaasClientHandler.ashx";
                 return masterSvrUrl.Trim();
             }
         }
@@ -294,7 +294,7 @@ namespace Tools
                 string masterSvrTestUrl = iniFile.IniReadValue("BaseSet", "MasterSvrTestUrl");
                 if (!masterSvrTestUrl.IsNullOrTrimEmpty()) return masterSvrTestUrl.Trim();
                 if (!iniFile.IniReadValue("BaseSet", "MasterSvrUrl").IsNullOrTrimEmpty()) return MasterSvrUrl;
-                return "http://mastertest.sms-service.example/handler/SaasClientHandler.ashx";
+                return "https://mastertest.sms-service.example/handler/SaasClientHandler.ashx";
             }
         }
 
